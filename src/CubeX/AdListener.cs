@@ -19,7 +19,7 @@ namespace CubeX {
 			// Shortcut launches start MainActivity before finishing, so dismissing the advert
 			// lands on the main screen.
 			if (this.fromShortcut) {
-				that.StartActivity(typeof(MainActivity));
+				that.StartActivity(typeof(CubeX.Activities.MainActivity));
 			}
 			that.Finish();
 		}

@@ -142,7 +142,7 @@ namespace CubeX
 			}
 		}
 		
-		public class Layout
+		public partial class Layout
 		{
 			
 			// aapt resource value: 0x7f0b0000
@@ -689,7 +689,7 @@ namespace CubeX
 			}
 		}
 		
-		public class Menu
+		public partial class Menu
 		{
 			
 			// aapt resource value: 0x7f0c0000

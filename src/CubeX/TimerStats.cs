@@ -4,7 +4,7 @@ using Android.Views;
 using Android.Widget;
 using Java.Util;
 using System;
-using CubeX.Settings;
+using static CubeX.Settings;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.Util;
@@ -64,7 +64,7 @@ namespace CubeX
             ImageView StatsButton = FindViewById<ImageView>(Resource.Id.imageView2);
             StatsButton.LongClick += delegate {
                 Toast Frvr = Toast.MakeText(this, Resources.GetString(Resource.String.SeeStatsHelp), ToastLength.Short);
-                Frvr.PositionToast(StatsButton, Window, -15, -5);
+                LanvinixUtilities.PositionToast(Frvr, StatsButton, Window, -15, -5);
                 Frvr.Show();
             };
             StatsButton.Click += delegate

@@ -1,7 +1,7 @@
 using Android.App;
 using Android.Runtime;
 using Android.Webkit;
-using CubeX.Settings;
+using static CubeX.Settings;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

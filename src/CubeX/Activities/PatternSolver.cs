@@ -10,11 +10,9 @@ using Android.Util;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using CubeX.Settings;
-using CubeX.Utility;
-using LanvinixUtilities;
-using CubeX.Solver;
-using static LanvinixUtilities.AnimWatcher;
+using static CubeX.Settings;
+using static CubeX.LanvinixUtilities;
+using static CubeX.LanvinixUtilities.AnimWatcher;
 using System.Threading.Tasks;
 using Android.Gms.Ads;
 using Android;
@@ -124,7 +122,7 @@ namespace CubeX.Activities
             SwapButton.LongClick += (a, b) =>
             {
                 var Tip = Toast.MakeText(this, Resources.GetText(Resource.String.Tip_3), ToastLength.Short);
-                LanvinixUtilities.LanvinixUtilities.PositionToast(Tip, SwapButton, Window, 0, 15);
+                LanvinixUtilities.PositionToast(Tip, SwapButton, Window, 0, 15);
                 Tip.Show();
             };
             SwapButton.Click += SwapButtonClick;
@@ -499,17 +497,17 @@ namespace CubeX.Activities
             switch (v)
             {
                 case 'g':
-                    return Settings.Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[0]) : Color.Rgb(0, 170, 0);
+                    return Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[0]) : Color.Rgb(0, 170, 0);
                 case 'o':
-                    return Settings.Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[1]) : Color.Rgb(255, 102, 0);
+                    return Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[1]) : Color.Rgb(255, 102, 0);
                 case 'b':
-                    return Settings.Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[2]) : Color.Rgb(0, 97, 255);
+                    return Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[2]) : Color.Rgb(0, 97, 255);
                 case 'r':
-                    return Settings.Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[3]) : Color.Red;
+                    return Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[3]) : Color.Red;
                 case 'y':
-                    return Settings.Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[4]) : Color.Rgb(238, 221, 0);
+                    return Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[4]) : Color.Rgb(238, 221, 0);
                 case 'w':
-                    return Settings.Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[5]) : Color.White;
+                    return Settings.UserPeferences.CustomSchemeEnabled ? Color.ParseColor(Settings.Properties.SchemeColors[5]) : Color.White;
                 case 's':
                     return Color.ParseColor("#C0C0C0");
                 default:
@@ -618,7 +616,7 @@ namespace CubeX.Activities
 
             // Centre stickers never change, so they are coloured once here. Without a custom
             // scheme they keep the colour from the layout.
-            if (Settings.Settings.UserPeferences.CustomSchemeEnabled)
+            if (Settings.UserPeferences.CustomSchemeEnabled)
             {
                 FindViewById<ImageView>(Resource.Id.From_5).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[0]));
                 FindViewById<ImageView>(Resource.Id.From_14).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[1]));
@@ -724,7 +722,7 @@ namespace CubeX.Activities
             var fKnife = FindViewById(Resource.Id.ToFace_1);
             int size = fKnife.Height;
 
-            while (size * 9 + 2 > FromCubeStateHolder.Height || size * 12 + 2 > FromCubeStateHolder.Width)
+            while (size * 9 + 2 > ToCubeStateHolder.Height || size * 12 + 2 > ToCubeStateHolder.Width)
                 size--;
 
             FixToCubeletSize(size);

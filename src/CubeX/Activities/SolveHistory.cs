@@ -2,7 +2,7 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using static CubeX.Activities.ButtonAnimator;
+using static CubeX.ButtonAnimator;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.Media;

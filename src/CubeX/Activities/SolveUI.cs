@@ -799,8 +799,8 @@ namespace CubeX.Activities {
             _53 = FindViewById<ImageView>(Resource.Id._53);
             _54 = FindViewById<ImageView>(Resource.Id._54);
             if (Settings.UserPeferences.CustomSchemeEnabled) {
-                FindViewById<ImageView>(Resource.Id._14).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[0]));
-                FindViewById<ImageView>(Resource.Id._5).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[1]));
+                FindViewById<ImageView>(Resource.Id._14).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[1]));
+                FindViewById<ImageView>(Resource.Id._5).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[0]));
                 FindViewById<ImageView>(Resource.Id._23).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[2]));
                 FindViewById<ImageView>(Resource.Id._32).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[3]));
                 FindViewById<ImageView>(Resource.Id._41).SetBackgroundColor(Color.ParseColor(Settings.Properties.SchemeColors[4]));

@@ -1,7 +1,7 @@
 using Android.Runtime;
 using Android.Views;
 using Android.Webkit;
-using CubeX.Settings;
+using static CubeX.Settings;
 
 namespace CubeX.Activities
 {

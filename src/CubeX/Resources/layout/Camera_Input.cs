@@ -24,10 +24,10 @@ using Android.Animation;
 using Android.Support.V4.View;
 using Android.Content.Res;
 
-namespace CubeX.Resources.layout
+namespace CubeX.Activities
 {
 	[Activity(Label = "Camera Input")]
-	public class Camera_Input : Activity
+	public class CameraInput : Activity
 	{
 		int CHH;
 		/// <summary>
@@ -158,7 +158,7 @@ namespace CubeX.Resources.layout
 			CamCubeHolder = FindViewById<LinearLayout>(Resource.Id.integCubeHolder);
 			ScanFaceCup = FindViewById(Resource.Id.ScanFaceCup);
 			tf = Typeface.CreateFromAsset(Assets, "fonts/Sansation-Regular.ttf");
-			FindViewById<ImageView>(Resource.Id.ScanUIBackButton).SetOnTouchListener(new SpotifyAnimListener(this, () => OnBackPressed()));
+			FindViewById<ImageView>(Resource.Id.ScanUIBackButton).SetOnTouchListener(new ButtonAnimator(this, () => OnBackPressed(), ButtonAnimator.AnimaionStyles.Spotify));
 
 			View PopUpView = ((LayoutInflater)Android.App.Application.Context.GetSystemService(LayoutInflaterService)).Inflate(Resource.Layout.ColorSelectPop, null);
 			Popup = new PopupWindow(PopUpView);
@@ -3134,7 +3134,7 @@ namespace CubeX.Resources.layout
 									catch { }
 									try
 									{
-										Settings_Activity.PatternCountLabel.Text = string.Format((Settings.Properties.PatternCount).ToString() + " Saved");
+										SettingsActivity.PatternCountLabel.Text = string.Format((Settings.Properties.PatternCount).ToString() + " Saved");
 									}
 									catch { }
 									StartActivity(new Intent(this,typeof(PreDefinedPatterns)).PutExtra("ToState",Intent.GetStringExtra("ToState")).PutExtra("FromState",Intent.GetStringExtra("FromState")).PutExtra("To",true).PutExtra("GotoCust",true));
@@ -3143,7 +3143,7 @@ namespace CubeX.Resources.layout
 								{
 									if (Settings.UserPeferences.UseKociemba)
 									{
-										StartActivity(new Intent(this,typeof(Kociemba_Solver)).PutExtra("SOL",Solver.Solution).PutExtra("STAT",new string(CubeState)));
+										StartActivity(new Intent(this,typeof(KociembaSolver)).PutExtra("SOL",Solver.Solution).PutExtra("STAT",new string(CubeState)));
 									}
 									else
 									{
@@ -4103,8 +4103,8 @@ namespace CubeX.Resources.layout
 		private class ListenToSwipe : Java.Lang.Object, View.IOnTouchListener
 		{
 			float x1, x2;
-			Camera_Input that;
-			public ListenToSwipe(Camera_Input C)
+			CameraInput that;
+			public ListenToSwipe(CameraInput C)
 			{
 				that = C;
 			}
@@ -4183,8 +4183,8 @@ namespace CubeX.Resources.layout
 		/// </summary>
 		private class Listen : Java.Lang.Object, View.IOnTouchListener
 		{
-			Camera_Input that;
-			public Listen(Camera_Input C) 
+			CameraInput that;
+			public Listen(CameraInput C) 
 			{
 				that = C;
 			}

@@ -15,6 +15,7 @@ using Android.Views.Animations;
 using Android.Content.PM;
 using Android.OS;
 using Android.Text;
+using CubeX.Activities;
 
 namespace CubeX.Resources.layout
 {
@@ -100,7 +101,7 @@ namespace CubeX.Resources.layout
                 // either way.
                 try
                 {
-                    Settings_Activity.PaletteLabel.Text = Settings.Properties.PaletteNames[Position];
+                    SettingsActivity.PaletteLabel.Text = Settings.Properties.PaletteNames[Position];
                 }catch { }
             };
 
@@ -116,7 +117,7 @@ namespace CubeX.Resources.layout
 
                 try
                 {
-                    Settings_Activity.PaletteLabel.Text = Settings.Properties.PaletteNames[Position];
+                    SettingsActivity.PaletteLabel.Text = Settings.Properties.PaletteNames[Position];
                 }
                 catch { }
             };
@@ -212,7 +213,7 @@ namespace CubeX.Resources.layout
                             Settings.UserPeferences.SelectedPalette = 0;
                             try
                             {
-                                Settings_Activity.PaletteLabel.Text = "Default";
+                                SettingsActivity.PaletteLabel.Text = "Default";
                             }
                             catch { }
                         }
@@ -262,7 +263,7 @@ namespace CubeX.Resources.layout
                         {
                             try
                             {
-                                Settings_Activity.PaletteLabel.Text = NameText.Text;
+                                SettingsActivity.PaletteLabel.Text = NameText.Text;
                             }
                             catch { }
                         }

@@ -14,10 +14,10 @@ using Android.Content.Res;
 using Android.Util;
 using System;
 
-namespace CubeX.Resources.layout
+namespace CubeX.Activities
 {
     [Activity(Label = "Settings")]
-    public class Settings_Activity : Activity
+    public class SettingsActivity : Activity
     {
         TextView SpeedLabel, SettingsHeading, GeneralLabel, PlaySpeedLabel, PaletteSettingLabel, OtherLabel, AboutLabel, ProLabel, FeedbackLabel,
             RateLabel, HelpLabel, PatternLabel, TranslateLabel, CustomColorLabel, ColorSchemeLabel; LinearLayout ProSel, RateSel, HelpSel, AboutSel, SpeedSel, PaletteSel, FeedbackSel,
@@ -74,10 +74,10 @@ namespace CubeX.Resources.layout
             TranslateLabel = FindViewById<TextView>(Resource.Id.TranslateLabel);
 
             // Animate
-            FindViewById<ImageView>(Resource.Id.Back).SetOnTouchListener(new SpotifyAnimListener(this, new System.Action(() =>
+            FindViewById<ImageView>(Resource.Id.Back).SetOnTouchListener(new ButtonAnimator(this, new System.Action(() =>
             {
                 OnBackPressed();
-            })));
+            }), ButtonAnimator.AnimaionStyles.Spotify));
 
             // Get decided height
             ToggleSolver.Post(new System.Action(() =>
@@ -141,7 +141,7 @@ namespace CubeX.Resources.layout
             // Handle help button click ------------------------------------------------------------------------------------------------------------------------/
             HelpSel.Click += (a, b) =>
             {
-                StartActivity(typeof(Help));
+                StartActivity(typeof(CubeX.Activities.Help));
             };
 
             // Handle About click ------------------------------------------------------------------------------------------------------------------------/
@@ -352,16 +352,16 @@ namespace CubeX.Resources.layout
                 var MsValue = view.FindViewById<TextView>(Resource.Id.SpeedValue);
                 MsValue.SetTextSize(ComplexUnitType.Sp, 13f);
                 MsValue.SetTypeface(tf, TypefaceStyle.Bold);
-                MsValue.Text = Settings.UserPeferences.SpeedDuration + " ms";
+                MsValue.Text = Settings.UserPeferences.CubeSpeedDuration + " ms";
 
                 var speedLabel = view.FindViewById<TextView>(Resource.Id.SpeedPrefLabel);
                 speedLabel.SetTextSize(ComplexUnitType.Sp, 13f);
                 speedLabel.SetTypeface(tf, TypefaceStyle.Bold);
 
-                if (Settings.UserPeferences.SpeedDuration <= 500)
+                if (Settings.UserPeferences.CubeSpeedDuration <= 500)
                     speedLabel.Text = "Fast";
 
-                else if (Settings.UserPeferences.SpeedDuration <= 1250)
+                else if (Settings.UserPeferences.CubeSpeedDuration <= 1250)
                     speedLabel.Text = "Medium";
 
                 else speedLabel.Text = "Slow";
@@ -369,7 +369,7 @@ namespace CubeX.Resources.layout
                 var SpeedSeek = view.FindViewById<SeekBar>(Resource.Id.SpeedSeekbar);
                 // The seekbar stores the duration minus 250, so progress 0 means 250 ms. For
                 // example, a saved 750 ms puts the thumb at 500.
-                SpeedSeek.Progress = Settings.UserPeferences.SpeedDuration - 250; // 250ms is added below, so subtracting 250
+                SpeedSeek.Progress = Settings.UserPeferences.CubeSpeedDuration - 250; // 250ms is added below, so subtracting 250
                 SpeedSeek.IncrementProgressBy(50);
 
                 SpeedSeek.ProgressChanged += (ee, vv) =>
@@ -417,7 +417,7 @@ namespace CubeX.Resources.layout
                     // The duration is written back on every dismissal, including back press and
                     // tapping outside, not only on the cancel button. There is no path that
                     // discards a dragged value.
-                    Settings.UserPeferences.SpeedDuration = SpeedSeek.Progress + 250;
+                    Settings.UserPeferences.CubeSpeedDuration = SpeedSeek.Progress + 250;
                     try { Settings.Save(); }
                     catch { }
                 };
@@ -460,10 +460,10 @@ namespace CubeX.Resources.layout
             };
 
             // Set Cached Speed
-            if (Settings.UserPeferences.SpeedDuration <= 500)
+            if (Settings.UserPeferences.CubeSpeedDuration <= 500)
                 SpeedLabel.Text = "Fast";
 
-            else if (Settings.UserPeferences.SpeedDuration <= 1250)
+            else if (Settings.UserPeferences.CubeSpeedDuration <= 1250)
                 SpeedLabel.Text = "Medium";
 
             else SpeedLabel.Text = "Slow";
@@ -567,6 +567,7 @@ namespace CubeX.Resources.layout
                 // Drops the alpha byte and formats the colour as six hex digits, which is the form
                 // Color.ParseColor reads elsewhere. For example, 0xFF00FF00 becomes "#00FF00".
                 Settings.Properties.SchemeColors[int.Parse(Plate.ContentDescription)] = Java.Lang.String.Format("#%06X", (Java.Lang.Object)(0xFFFFFF & (int)userColor));
+                Settings.Save();
 
                 Plate.SetBackgroundColor(userColor);
             };
@@ -754,10 +755,10 @@ namespace CubeX.Resources.layout
         /// Shows the banner when an ad loads and keeps it hidden when loading fails. It holds the
         /// activity so it can reach mAdView.
         /// </summary>
-        class Ad_Listener : AdListener
+        class Ad_Listener : Android.Gms.Ads.AdListener
         {
-            Settings_Activity that;
-            public Ad_Listener(Settings_Activity C)
+            SettingsActivity that;
+            public Ad_Listener(SettingsActivity C)
             {
                 that = C;
             }

@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+
+namespace CubeX.Activities
+{
+    /// <summary>
+    /// The virtual cube: the same cuber page as SolveUI's, free to turn by hand, shown at the
+    /// user's zoom (VCubeZoom, the camera's field of view) and turn speed (VCubeSpeedDuration).
+    /// Opened from the main menu's Virtual Cube tile, or from a shortcut through SplashActivity
+    /// with FromShortcut set.
+    /// </summary>
+    [Activity(Label = "Virtual Cube")]
+    public class VCube : Activity
+    {
+        /// <summary>Bounds and step of VCubeZoom; a smaller field of view shows the cube larger.</summary>
+        private const int MinZoom = 20, MaxZoom = 60, ZoomStep = 2;
+        /// <summary>The speed slider holds the turn duration minus this, so progress 0 is 50 ms.</summary>
+        private const int MinSpeed = 50;
+
+        private WebView CubeView;
+        private LinearLayout ZoomHolder;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.VCube);
+            ActionBar.Hide();
+
+            CubeView = FindViewById<WebView>(Resource.Id.CubeView);
+            CubeView.Settings.JavaScriptEnabled = true;
+            CubeView.SetBackgroundColor(Color.Transparent);
+            CubeView.SetWebViewClient(new VCubeLoader());
+            // The page is loaded from the copy in app storage, with colors.js written for the
+            // current colour scheme.
+            MakeCuber();
+            SetCuberColors();
+            CubeView.LoadUrl("file:///" + FilesDir.Path + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "index.html");
+
+            ZoomHolder = FindViewById<LinearLayout>(Resource.Id.ZoomHolder);
+            FindViewById<TextView>(Resource.Id.plus).Click += (s, e) => ChangeZoom(-ZoomStep);
+            FindViewById<TextView>(Resource.Id.minus).Click += (s, e) => ChangeZoom(ZoomStep);
+            FindViewById<TextView>(Resource.Id.ReturnZoomButton).Click += (s, e) => ZoomHolder.Visibility = ViewStates.Gone;
+
+            FindViewById<ImageView>(Resource.Id.BackButton).SetOnTouchListener(new ButtonAnimator(this, () => OnBackPressed(), ButtonAnimator.AnimaionStyles.Spotify));
+            FindViewById<ImageView>(Resource.Id.vcube_popupmenu).SetOnTouchListener(new ButtonAnimator(this, ShowMenu, ButtonAnimator.AnimaionStyles.Spotify));
+        }
+
+        public override void OnBackPressed()
+        {
+            // A screen opened from a shortcut has no app stack below it, so back restarts at
+            // SplashActivity (which then skips counting a session) instead of leaving the app.
+            if (Intent.GetBooleanExtra("FromShortcut", false))
+            {
+                StartActivity(new Intent(Application.Context, typeof(SplashActivity)).PutExtra("FromShortcutBack", true));
+                Finish();
+                return;
+            }
+            base.OnBackPressed();
+        }
+
+        /// <summary>
+        /// The vcubepop menu: turn speed opens the speed dialog, zoom shows the zoom bar, help
+        /// opens the virtual cube section of Help.
+        /// </summary>
+        private void ShowMenu()
+        {
+            PopupMenu pop = new PopupMenu(this, FindViewById(Resource.Id.vcube_popupmenu));
+            pop.MenuInflater.Inflate(Resource.Menu.vcubepop, pop.Menu);
+            pop.MenuItemClick += (s, e) =>
+            {
+                switch (e.Item.ItemId)
+                {
+                    case Resource.Id.SetSpeed:
+                        ShowSpeedSelector();
+                        break;
+                    case Resource.Id.Zoom:
+                        ZoomHolder.Visibility = ViewStates.Visible;
+                        break;
+                    case Resource.Id.vcube_help:
+                        StartActivity(new Intent(this, typeof(Help)).PutExtra("Line", "vcube"));
+                        break;
+                }
+            };
+            pop.Show();
+        }
+
+        /// <summary>
+        /// Changes the saved zoom by the given amount, within MinZoom and MaxZoom, and applies it.
+        /// </summary>
+        private void ChangeZoom(int by)
+        {
+            Settings.UserPeferences.VCubeZoom = Math.Clamp(Settings.UserPeferences.VCubeZoom + by, MinZoom, MaxZoom);
+            try { Settings.Save(); } catch { }
+            CubeView.EvaluateJavascript("camera.fov = " + Settings.UserPeferences.VCubeZoom + ";", null);
+        }
+
+        /// <summary>
+        /// Slider for the turn duration, 50 to 1000 ms in steps of 50. The value is saved and given
+        /// to the cube when the dialog closes.
+        /// </summary>
+        private void ShowSpeedSelector()
+        {
+            View view = LayoutInflater.Inflate(Resource.Layout.VCubeSpeedSelector, null);
+            AlertDialog dialog = new AlertDialog.Builder(this).SetView(view).Create();
+            TextView msLabel = view.FindViewById<TextView>(Resource.Id.SpeedInMsLabel);
+            SeekBar speedSeek = view.FindViewById<SeekBar>(Resource.Id.speedSeek);
+            speedSeek.Progress = Settings.UserPeferences.VCubeSpeedDuration - MinSpeed;
+            msLabel.Text = (speedSeek.Progress + MinSpeed) + " ms";
+            speedSeek.ProgressChanged += (s, e) =>
+            {
+                // Setting Progress here fires the handler again with FromUser false, which returns.
+                if (!e.FromUser)
+                    return;
+                speedSeek.Progress = speedSeek.Progress / 50 * 50;
+                msLabel.Text = (speedSeek.Progress + MinSpeed) + " ms";
+            };
+            view.FindViewById<TextView>(Resource.Id.DismissButton).Click += (s, e) =>
+            {
+                if (!IsFinishing)
+                    dialog.Dismiss();
+            };
+            dialog.DismissEvent += (s, e) =>
+            {
+                Settings.UserPeferences.VCubeSpeedDuration = speedSeek.Progress + MinSpeed;
+                try { Settings.Save(); } catch { }
+                CubeView.EvaluateJavascript("cube.setDuration(" + Settings.UserPeferences.VCubeSpeedDuration + ");", null);
+            };
+            if (!IsFinishing)
+                dialog.Show();
+        }
+
+        /// <summary>
+        /// Copies the cuber page from the assets into app storage, as SolveUI does; skipped when the
+        /// cuber folder already holds index.html and the scripts and styles folders.
+        /// </summary>
+        private void MakeCuber()
+        {
+            Java.IO.File Cube = new Java.IO.File(FilesDir.Path + Java.IO.File.Separator + "cuber");
+            if (Cube.Exists() && Cube.ListFiles().Length == 3)
+                return;
+            string filesPath = FilesDir.Path;
+            string[] scripts = new string[] { "colors.js", "cubelets.js", "cubes.js", "directions.js", "erno.js", "folds.js", "groups.js", "queues.js", "slices.js", "twists.js" };
+            string[] vendor = new string[] { "CSS3DRenderer.js", "jquery.js", "skip.js", "SVGRenderer.js", "three.min.js", "TrackballControls.js", "tween.min.js" };
+            new Java.IO.File(filesPath + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "scripts" + Java.IO.File.Separator + "vendor").Mkdirs();
+            new Java.IO.File(filesPath + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "styles").Mkdirs();
+            LanvinixUtilities.CopyFileFromAssets("cuber/index.html", filesPath);
+            LanvinixUtilities.CopyFileFromAssets("cuber/styles/base.css", filesPath);
+            foreach (string x in scripts)
+                LanvinixUtilities.CopyFileFromAssets("cuber/scripts/" + x, filesPath);
+            foreach (string x in vendor)
+                LanvinixUtilities.CopyFileFromAssets("cuber/scripts/vendor/" + x, filesPath);
+        }
+
+        /// <summary>
+        /// Writes cuber/scripts/colors.js from colorScript.js with the custom scheme when it is on,
+        /// otherwise the default colours, in SolveUI's slot order (faces 0, 4, 1, 5, 3, 2).
+        /// </summary>
+        private void SetCuberColors()
+        {
+            List<string> c = Settings.UserPeferences.CustomSchemeEnabled
+                ? Settings.Properties.SchemeColors
+                : new List<string> { "#00AA00", "#FF6600", "#0061FF", "#FF0000", "#EEDD00", "#EEEEEE" };
+            string script;
+            using (StreamReader reader = new StreamReader(Assets.Open("colorScript.js")))
+                script = reader.ReadToEnd();
+            script = script.Replace("<code1>", c[0]).Replace("<code2>", c[4]).Replace("<code3>", c[1]).Replace("<code4>", c[5]).Replace("<code5>", c[3]).Replace("<code6>", c[2]);
+            System.IO.File.WriteAllText(FilesDir.Path + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "scripts" + Java.IO.File.Separator + "colors.js", script);
+        }
+
+        /// <summary>
+        /// Gives the page the user's zoom and turn speed once it has loaded.
+        /// </summary>
+        private class VCubeLoader : WebViewClient
+        {
+            public override void OnPageFinished(WebView view, string url)
+            {
+                base.OnPageFinished(view, url);
+                view.EvaluateJavascript("camera.fov = " + Settings.UserPeferences.VCubeZoom + ";", null);
+                view.EvaluateJavascript("cube.setDuration(" + Settings.UserPeferences.VCubeSpeedDuration + ");", null);
+            }
+        }
+    }
+}

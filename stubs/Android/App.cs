@@ -1,0 +1,254 @@
+// Plain stand-in for Android.App: activities with their lifecycle run by AndroidHost.Device, dialogs
+// recorded as open windows, the application context.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using AndroidHost;
+
+namespace Android.App
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public string Theme { get; set; }
+        public string Name { get; set; }
+        public bool MainLauncher { get; set; }
+        public bool NoHistory { get; set; }
+        public ScreenOrientation ScreenOrientation { get; set; }
+        public ConfigChanges ConfigurationChanges { get; set; }
+        public LaunchMode LaunchMode { get; set; }
+        public SoftInput WindowSoftInputMode { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class MetaDataAttribute : Attribute
+    {
+        public MetaDataAttribute(string name) { Name = name; }
+        public string Name { get; }
+        public string Resource { get; set; }
+        public string Value { get; set; }
+    }
+
+    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+
+    public class Application : ContextWrapper
+    {
+        public static Context Context { get; internal set; }
+        public Application() : base(null) { }
+    }
+
+    public class Activity : ContextThemeWrapper
+    {
+        public Activity() : base(null, 0) { Window = new Window(this); }
+        public Intent Intent { get; set; }
+        public bool IsFinishing { get; private set; }
+        public bool IsDestroyed { get; private set; }
+        public View ContentView { get; private set; }
+        public Window Window { get; }
+        public ActionBar ActionBar { get; } = new ActionBar();
+        public ScreenOrientation RequestedOrientation { get; set; }
+        public override LayoutInflater LayoutInflater => new LayoutInflater(this);
+        public FragmentManager FragmentManager { get; } = new FragmentManager();
+        public override Context ApplicationContext => Application.Context;
+        internal bool NoHistory => GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(a => a.NoHistory);
+        Activity caller;
+        int requestCode = -1;
+        Result resultCode = Result.Canceled;
+        Intent resultData;
+        bool resumed;
+
+        protected Activity(IntPtr handle, Android.Runtime.JniHandleOwnership t) : this() { }
+        internal void Attach(Intent intent, Activity caller, int requestCode) { Intent = intent; this.caller = caller; this.requestCode = requestCode; }
+
+        internal void DoCreate() { OnCreate(null); OnStart(); OnPostCreate(null); resumed = true; OnResume(); if (ContentView != null) Window.Decor.FireLayout(); }
+        internal void DoPause() { if (resumed) { resumed = false; OnPause(); } }
+        internal void DoStop() { OnStop(); }
+        internal void DoRestart(Activity from)
+        {
+            if (from.requestCode >= 0 && from.caller == this) OnActivityResult(from.requestCode, from.resultCode, from.resultData);
+            OnRestart(); OnStart(); resumed = true; OnResume();
+        }
+        internal void DoDestroy(bool top) { DoPause(); if (top) OnStop(); IsDestroyed = true; OnDestroy(); }
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
+        protected virtual void OnStart() { }
+        protected virtual void OnRestart() { }
+        protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
+        protected virtual void OnStop() { }
+        protected virtual void OnDestroy() { }
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+        public virtual void OnBackPressed() => Finish();
+        public virtual void OnWindowFocusChanged(bool hasFocus) { }
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => false;
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+
+        public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
+        public virtual void SetContentView(View view)
+        {
+            ContentView = view;
+            Window.SetContentView(view);
+        }
+        public virtual void SetContentView(View view, ViewGroup.LayoutParams p) => SetContentView(view);
+        public View FindViewById(int id) => ContentView?.FindViewById(id);
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+        public virtual View CurrentFocus => null;
+
+        public void Finish()
+        {
+            if (IsFinishing) return;
+            IsFinishing = true;
+            Device.Finished(this);
+        }
+        public void FinishAffinity() { foreach (var a in Device.Activities.ToList()) a.Finish(); }
+        public void SetResult(Result result) => resultCode = result;
+        public void SetResult(Result result, Intent data) { resultCode = result; resultData = data; }
+        public void StartActivityForResult(Intent intent, int requestCode) => Device.Start(intent, this, requestCode);
+        public void StartActivityForResult(Type type, int requestCode) => StartActivityForResult(new Intent(this, type), requestCode);
+        public override void StartActivity(Intent intent) => Device.Start(intent, this, -1);
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MainLooper.IsCurrentThread) action(); else Looper.MainLooper.Enqueue(action);
+        }
+        public void RunOnUiThread(Java.Lang.IRunnable action) => RunOnUiThread(action.Run);
+        public bool ShouldShowRequestPermissionRationale(string permission) => false;
+        public void RequestPermissions(string[] permissions, int requestCode) =>
+            Looper.MainLooper.Enqueue(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => Permission.Granted).ToArray()));
+        public void OverridePendingTransition(int enter, int exit) { }
+        public void InvalidateOptionsMenu() { }
+        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration c) { }
+        public bool HasWindowFocus => true;
+        public WindowManagerStub WindowManager { get; } = new WindowManagerStub();
+        public MenuInflater MenuInflater => new MenuInflater(this);
+
+        public class WindowManagerStub
+        {
+            public Display DefaultDisplay { get; } = new Display();
+        }
+    }
+
+    public class FragmentManager { }
+
+    public class ActionBar
+    {
+        public bool IsShowing { get; private set; } = true;
+        public void Hide() => IsShowing = false;
+        public void Show() => IsShowing = true;
+        public void SetDisplayHomeAsUpEnabled(bool b) { }
+        public string Title { get; set; }
+
+        public class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int w, int h) : base(w, h) { }
+        }
+    }
+
+    /// <summary>A window over the activity; Show records it with the device, Dismiss drops it.</summary>
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        public Dialog(Context context) { Context = context; Window = new Window(context); }
+        public Dialog(Context context, int theme) : this(context) { }
+        public Context Context { get; }
+        public Window Window { get; }
+        public View ContentView => Window.Decor.ChildCount > 0 ? Window.Decor.GetChildAt(0) : null;
+        public bool IsShowing { get; private set; }
+        public bool Cancelable { get; private set; } = true;
+        public event EventHandler DismissEvent;
+        public event EventHandler CancelEvent;
+        public event EventHandler ShowEvent;
+        IDialogInterfaceOnDismissListener dismissListener;
+        public void SetContentView(View v) => Window.SetContentView(v);
+        public void SetContentView(int layout) => Window.SetContentView(LayoutInflater.From(Context).Inflate(layout, null));
+        public void SetCancelable(bool b) => Cancelable = b;
+        public void SetCanceledOnTouchOutside(bool b) { }
+        public void SetOnDismissListener(IDialogInterfaceOnDismissListener l) => dismissListener = l;
+        public virtual void SetTitle(string title) { }
+        public T FindViewById<T>(int id) where T : View => (T)ContentView?.FindViewById(id);
+        public virtual void Show()
+        {
+            if (IsShowing) return;
+            BeforeShow();
+            IsShowing = true;
+            Device.OpenWindows.Add(this);
+            Window.Decor.FireLayout();
+            ShowEvent?.Invoke(this, EventArgs.Empty);
+        }
+        protected virtual void BeforeShow() { }
+        public virtual void Dismiss()
+        {
+            if (!IsShowing) return;
+            IsShowing = false;
+            Device.OpenWindows.Remove(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+            dismissListener?.OnDismiss(this);
+        }
+        public void Hide() => Dismiss();
+        public void Cancel() { CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        public AlertDialog(Context context) : base(context) { }
+        internal string Title, Message;
+        internal readonly Dictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
+        public override void SetTitle(string title) => Title = title;
+        public void SetMessage(string message) => Message = message;
+        public void SetView(View v) => SetContentView(v);
+        public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler) => Buttons[which] = (text, handler);
+        /// <summary>Presses a button (-1 positive, -2 negative, -3 neutral) as a person would.</summary>
+        public void Press(int which)
+        {
+            if (Buttons.TryGetValue(which, out var b)) b.handler?.Invoke(this, new DialogClickEventArgs(which));
+            Dismiss();
+        }
+        public Button GetButton(int which) => new Button(Context) { Text = Buttons.TryGetValue(which, out var b) ? b.text : null };
+
+        public class Builder
+        {
+            readonly Context context;
+            readonly AlertDialog dialog;
+            bool cancelable = true;
+            public Builder(Context context) { this.context = context; dialog = new AlertDialog(context); }
+            public Builder(Context context, int theme) : this(context) { }
+            public Context Context => context;
+            public Builder SetView(View v) { dialog.SetView(v); return this; }
+            public Builder SetView(int layout) { dialog.SetView(LayoutInflater.From(context).Inflate(layout, null)); return this; }
+            public Builder SetTitle(string t) { dialog.Title = t; return this; }
+            public Builder SetTitle(int t) { dialog.Title = context.GetString(t); return this; }
+            public Builder SetMessage(string m) { dialog.Message = m; return this; }
+            public Builder SetMessage(int m) { dialog.Message = context.GetString(m); return this; }
+            public Builder SetCancelable(bool b) { cancelable = b; return this; }
+            public Builder SetIcon(int r) => this;
+            public Builder SetPositiveButton(string t, EventHandler<DialogClickEventArgs> h) { dialog.SetButton(-1, t, h); return this; }
+            public Builder SetNegativeButton(string t, EventHandler<DialogClickEventArgs> h) { dialog.SetButton(-2, t, h); return this; }
+            public Builder SetNeutralButton(string t, EventHandler<DialogClickEventArgs> h) { dialog.SetButton(-3, t, h); return this; }
+            public Builder SetPositiveButton(int t, EventHandler<DialogClickEventArgs> h) => SetPositiveButton(context.GetString(t), h);
+            public Builder SetNegativeButton(int t, EventHandler<DialogClickEventArgs> h) => SetNegativeButton(context.GetString(t), h);
+            public AlertDialog Create() { dialog.SetCancelable(cancelable); return dialog; }
+            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
+        }
+    }
+
+    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
+
+    public class ProgressDialog : AlertDialog
+    {
+        public ProgressDialog(Context context) : base(context) { }
+        public ProgressDialog(Context context, int theme) : base(context) { }
+        public bool Indeterminate { get; set; }
+        public int Progress { get; set; }
+        public int Max { get; set; }
+        public void SetProgressStyle(ProgressDialogStyle style) { }
+    }
+
+    public class PendingIntent : Java.Lang.Object { }
+}

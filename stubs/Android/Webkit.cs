@@ -1,0 +1,86 @@
+// Plain stand-in for Android.Webkit: the WebView records the URL it loads and the scripts it is given,
+// and answers EvaluateJavascript's callback on the UI thread; it runs no JavaScript (the 3D cube page is
+// a renderer, not rebuilt).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Webkit
+{
+    public interface IValueCallback { void OnReceiveValue(Java.Lang.Object value); }
+
+    public class WebSettings : Java.Lang.Object
+    {
+        public bool JavaScriptEnabled { get; set; }
+        public bool DomStorageEnabled { get; set; }
+        public bool AllowFileAccess { get; set; }
+        public bool AllowFileAccessFromFileURLs { get; set; }
+        public bool AllowUniversalAccessFromFileURLs { get; set; }
+        public bool LoadWithOverviewMode { get; set; }
+        public bool UseWideViewPort { get; set; }
+        public bool BuiltInZoomControls { get; set; }
+        public bool DisplayZoomControls { get; set; }
+        public bool MediaPlaybackRequiresUserGesture { get; set; }
+        public void SetSupportZoom(bool b) { }
+    }
+
+    public class WebViewClient : Java.Lang.Object
+    {
+        public virtual void OnPageFinished(WebView view, string url) { }
+        public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon) { }
+        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+    }
+
+    public class ConsoleMessage : Java.Lang.Object
+    {
+        readonly string message;
+        public ConsoleMessage(string message) { this.message = message; }
+        public string Message() => message;
+        public int LineNumber() => 0;
+        public string SourceId() => "";
+    }
+
+    public class WebChromeClient : Java.Lang.Object
+    {
+        public virtual bool OnConsoleMessage(ConsoleMessage consoleMessage) => false;
+        public virtual void OnProgressChanged(WebView view, int newProgress) { }
+    }
+
+    public class WebView : ViewGroup
+    {
+        public WebView(Context c) : base(c) { }
+        public WebView(Context c, IAttributeSet a) : base(c, a) { }
+        public WebSettings Settings { get; } = new WebSettings();
+        public string Url { get; private set; }
+        public readonly List<string> Scripts = new List<string>();
+        public WebViewClient Client { get; private set; }
+        public WebChromeClient ChromeClient { get; private set; }
+        public void SetWebViewClient(WebViewClient c) => Client = c;
+        public void SetWebChromeClient(WebChromeClient c) => ChromeClient = c;
+        /// <summary>Records the URL and reports the page finished, as a loaded page would.</summary>
+        public void LoadUrl(string url)
+        {
+            Url = url;
+            Post(() => { Client?.OnProgressChangedHook(this); Client?.OnPageFinished(this, url); ChromeClient?.OnProgressChanged(this, 100); });
+        }
+        public void LoadData(string data, string mime, string enc) => LoadUrl("data:" + mime);
+        /// <summary>Records the script; the callback gets null (no JavaScript runs) on the UI thread.</summary>
+        public void EvaluateJavascript(string script, IValueCallback callback)
+        {
+            Scripts.Add(script);
+            if (callback != null) Post(() => callback.OnReceiveValue(null));
+        }
+        public void Reload() { if (Url != null) LoadUrl(Url); }
+        public void Destroy() { }
+        public void OnPause() { }
+        public void OnResume() { }
+        public void SetBackgroundColor(int c) { }
+    }
+
+    static class WebViewClientHook
+    {
+        public static void OnProgressChangedHook(this WebViewClient c, WebView v) { }
+    }
+}

@@ -1,0 +1,99 @@
+// The device for a person at a terminal: starts the activity marked MainLauncher on the stand-in host
+// and reads one command a line (see README). The app's data folder comes from CUBEX_DATA_DIR.
+using System;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using AndroidHost;
+
+static class Program
+{
+    static void Main()
+    {
+        Device.Boot(typeof(CubeX.Resource).Assembly);
+        Device.Launch();
+        Device.Looper.RunUntilIdle();
+        Console.WriteLine("started " + Device.Current?.GetType().Name + " (data in " + Device.DataDir + ")");
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) continue;
+            try
+            {
+                if (!Run(words)) break;
+                Device.Looper.RunUntilIdle(maxMs: 3000);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("error: " + (e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message);
+            }
+        }
+    }
+
+    static View Find(string[] w)
+    {
+        int n = w.Length > 2 && int.TryParse(w[2], out var i) ? i : 0;
+        int id = Android.Content.Res.Resources.IdOf("Id", w[1]);
+        return Device.Views().Where(v => v.Id == id && v.IsShown).Skip(n).FirstOrDefault()
+            ?? throw new ArgumentException("no view " + w[1] + (n > 0 ? " #" + n : "") + " on screen");
+    }
+
+    static bool Run(string[] w)
+    {
+        switch (w[0])
+        {
+            case "screen": Screen(); break;
+            case "tap": Device.Tap(Find(w)); break;
+            case "longtap": Find(w).PerformLongClick(); break;
+            case "down": Find(w).DispatchTouch(Android.Views.MotionEventActions.Down); break;
+            case "up": Find(w).DispatchTouch(Android.Views.MotionEventActions.Up); break;
+            case "type": ((TextView)Find(w.Take(2).ToArray())).Text = w.Length > 2 ? w[2] : ""; break;
+            case "seek": ((SeekBar)Find(w.Take(2).ToArray())).Drag(int.Parse(w[2])); break;
+            case "menu":
+                if (!(Device.TopWindow is PopupMenu m) || !m.Pick(Android.Content.Res.Resources.IdOf("Id", w[1])))
+                    throw new ArgumentException("no menu item " + w[1]);
+                break;
+            case "back": Device.Back(); break;
+            case "wait": Device.Looper.RunFor(int.Parse(w[1])); break;
+            case "camera": Plugin.CustomCamera.CustomCameraView.FramePath = System.IO.Path.GetFullPath(w[1]); break;
+            case "start":
+                var type = Device.App.GetTypes().FirstOrDefault(t => t.Name == w[1] && typeof(Activity).IsAssignableFrom(t))
+                    ?? throw new ArgumentException("no activity " + w[1]);
+                Device.Launch(type, intent =>
+                {
+                    foreach (var pair in (w.Length > 2 ? w[2] : "").Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        var kv = pair.Split('=', 2);
+                        if (bool.TryParse(kv[1], out var b)) intent.PutExtra(kv[0], b);
+                        else if (int.TryParse(kv[1], out var i)) intent.PutExtra(kv[0], i);
+                        else intent.PutExtra(kv[0], kv[1]);
+                    }
+                });
+                break;
+            case "quit": case "exit": return false;
+            default: Console.WriteLine("commands: screen, tap ID [N], longtap ID [N], down ID [N], up ID [N], type ID TEXT, seek ID N, menu ID, back, wait MS, camera FILE, start ACTIVITY [name=value ...], quit"); break;
+        }
+        return true;
+    }
+
+    static void Screen()
+    {
+        Console.WriteLine("activity: " + (Device.Current?.GetType().Name ?? "none"));
+        var top = Device.TopWindow;
+        if (top is PopupMenu pm)
+            Console.WriteLine("menu: " + string.Join(", ", Enumerable.Range(0, pm.Menu.Size()).Select(i => pm.Menu.GetItem(i))
+                .Select(i => Android.Content.Res.Resources.NameOf(i.ItemId).name + (i.IsEnabled ? "" : " (disabled)"))));
+        else if (top != null) Console.WriteLine("window: " + top.GetType().Name);
+        if (Device.LastToast != null) Console.WriteLine("toast: " + Device.LastToast);
+        foreach (var v in Device.Views().Where(v => v.Id > 0 && v.IsShown))
+        {
+            string text = v is TextView t && t.Text.Length > 0 ? " \"" + t.Text.Replace("\n", "\\n") + "\"" : "";
+            string tint = v.Background is Android.Graphics.Drawables.ColorDrawable c ? " tint=" + c.Color.ToString().Replace("#FF", "#") : "";
+            string extra = v is CompoundButton cb ? (cb.Checked ? " checked" : " unchecked") : v is ProgressBar p && !(v is SeekBar) ? "" : v is SeekBar s ? " progress=" + s.Progress + "/" + s.Max : "";
+            Console.WriteLine("  " + Android.Content.Res.Resources.NameOf(v.Id).name + " " + v.GetType().Name + text + tint + extra + (v.Enabled ? "" : " disabled"));
+        }
+    }
+}
