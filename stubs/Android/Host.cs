@@ -85,7 +85,7 @@ namespace Android.OS
         }
 
         /// <summary>Runs until nothing has been due for quietMs (messages due later than that wait), or maxMs passes.</summary>
-        public void RunUntilIdle(int quietMs = 300, int maxMs = 60000)
+        public void RunUntilIdle(int quietMs = 1000, int maxMs = 60000)
         {
             long end = Now + maxMs, lastWork = Now;
             while (Now < end)

@@ -115,8 +115,10 @@ namespace Android.Views
         public void SetY(float y) => Y = y;
         public int Left { get; internal set; }
         public int Top { get; internal set; }
-        public int Width { get; internal set; }
-        public int Height { get; internal set; }
+        int width, height;
+        /// <summary>A fixed size in the layout params counts at once, as the next layout pass would make it.</summary>
+        public int Width { get => layoutParams != null && layoutParams.Width >= 0 ? layoutParams.Width : width; internal set => width = value; }
+        public int Height { get => layoutParams != null && layoutParams.Height >= 0 ? layoutParams.Height : height; internal set => height = value; }
         public int Right => Left + Width;
         public int Bottom => Top + Height;
         public int MeasuredWidth => Width;
@@ -135,7 +137,7 @@ namespace Android.Views
         public ViewGroup.LayoutParams LayoutParameters
         {
             get => layoutParams;
-            set { layoutParams = value; if (value != null) { if (value.Width >= 0) Width = value.Width; if (value.Height >= 0) Height = value.Height; } }
+            set => layoutParams = value;
         }
         public Drawable Background { get; set; }
         public Color BackgroundColor => Background is ColorDrawable c ? c.Color : Color.Transparent;
@@ -250,9 +252,6 @@ namespace Android.Views
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         public override string ToString() => GetType().Name + (Id > 0 ? " " + Android.Content.Res.Resources.NameOf(Id).name : "");
 
-        /// <summary>Layout size as the XML gave it (px, or -1 match_parent, -2 wrap_content).</summary>
-        internal int SpecWidth = -2, SpecHeight = -2;
-        internal float Weight;
     }
 
     public enum LayerType { None = 0, Software = 1, Hardware = 2 }
@@ -271,6 +270,9 @@ namespace Android.Views
             if (v.Parent is ViewGroup old) old.RemoveView(v);
             if (index < 0 || index > children.Count) children.Add(v); else children.Insert(index, v);
             v.Parent = this;
+            v.LayoutParameters ??= this is Android.Widget.LinearLayout ll
+                ? new Android.Widget.LinearLayout.LayoutParams(ll.Orientation == Android.Widget.Orientation.Vertical ? -1 : -2, -2)
+                : (LayoutParams)new MarginLayoutParams(-2, -2);
             if (Width > 0 || Height > 0) LayoutEngine.Measure(v, Width, Height);
         }
         public void AddView(View v, LayoutParams p) { v.LayoutParameters = p; AddView(v); }
@@ -317,7 +319,7 @@ namespace Android.Views
     {
         public static void Measure(View v, int parentW, int parentH)
         {
-            int sw = v.LayoutParameters?.Width ?? v.SpecWidth, sh = v.LayoutParameters?.Height ?? v.SpecHeight;
+            int sw = v.LayoutParameters?.Width ?? -1, sh = v.LayoutParameters?.Height ?? -1;
             int w = sw >= 0 ? sw : sw == -1 ? parentW : v.Width;
             int h = sh >= 0 ? sh : sh == -1 ? parentH : v.Height;
             v.Width = w; v.Height = h;
@@ -327,16 +329,17 @@ namespace Android.Views
             if (g is Android.Widget.LinearLayout)
             {
                 // Weighted children share what the others leave.
-                var weighted = g.Children.Where(c => c.Weight > 0).ToList();
+                float Weight(View c) => (c.LayoutParameters as Android.Widget.LinearLayout.LayoutParams)?.Weight ?? 0;
+                var weighted = g.Children.Where(c => Weight(c) > 0).ToList();
                 if (weighted.Count > 0)
                 {
-                    int used = g.Children.Where(c => c.Weight <= 0 && c.Visibility != ViewStates.Gone).Sum(c => vertical ? c.Height : c.Width);
-                    float total = weighted.Sum(c => c.Weight);
+                    int used = g.Children.Where(c => Weight(c) <= 0 && c.Visibility != ViewStates.Gone).Sum(c => vertical ? c.Height : c.Width);
+                    float total = weighted.Sum(Weight);
                     foreach (var c in weighted)
                     {
-                        int share = (int)(Math.Max(0, (vertical ? h : w) - used) * c.Weight / total);
+                        int share = (int)(Math.Max(0, (vertical ? h : w) - used) * Weight(c) / total);
                         if (vertical) c.Height = share; else c.Width = share;
-                        if (c is ViewGroup) { int sw2 = c.SpecWidth, sh2 = c.SpecHeight; Measure(c, vertical ? w : share, vertical ? share : h); if (vertical) c.Height = share; else c.Width = share; }
+                        if (c is ViewGroup) { Measure(c, vertical ? w : share, vertical ? share : h); if (vertical) c.Height = share; else c.Width = share; }
                     }
                 }
                 int pos = 0;
@@ -613,11 +616,13 @@ namespace Android.Views
             var view = (View)(ctor != null ? ctor.Invoke(new object[] { context, attrs }) : Activator.CreateInstance(type, context));
             string A(string n) => (string)e.Attribute(AndroidNs + n);
             view.Id = IdOf(A("id"));
-            view.SpecWidth = Size(A("layout_width"));
-            view.SpecHeight = Size(A("layout_height"));
-            if (A("layout_weight") is string w) view.Weight = float.Parse(w, System.Globalization.CultureInfo.InvariantCulture);
-            if (view.SpecWidth >= 0) view.Width = view.SpecWidth;
-            if (view.SpecHeight >= 0) view.Height = view.SpecHeight;
+            int sw = Size(A("layout_width")), sh = Size(A("layout_height"));
+            view.LayoutParameters = parent switch
+            {
+                Android.Widget.LinearLayout _ => new Android.Widget.LinearLayout.LayoutParams(sw, sh, A("layout_weight") is string w ? float.Parse(w, System.Globalization.CultureInfo.InvariantCulture) : 0),
+                Android.Widget.RelativeLayout _ => new Android.Widget.RelativeLayout.LayoutParams(sw, sh),
+                _ => new Android.Widget.FrameLayout.LayoutParams(sw, sh)
+            };
             view.Visibility = A("visibility") switch { "gone" => ViewStates.Gone, "invisible" => ViewStates.Invisible, _ => ViewStates.Visible };
             if (A("enabled") == "false") view.Enabled = false;
             var res = Android.Content.Res.Resources.Instance;

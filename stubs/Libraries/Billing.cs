@@ -44,13 +44,15 @@ namespace Plugin.InAppBilling
     {
         /// <summary>Purchases the store reports as owned; only a test's own call adds to it.</summary>
         public static readonly List<InAppBillingPurchase> Owned = new List<InAppBillingPurchase>();
-        public Task<bool> ConnectAsync(bool enablePendingPurchases = true) => Task.FromResult(true);
-        public Task DisconnectAsync() => Task.CompletedTask;
+        // Each answer comes back later, as the store's would, never within the caller's own step.
+        static async Task<T> Answer<T>(T value) { await Task.Yield(); return value; }
+        public Task<bool> ConnectAsync(bool enablePendingPurchases = true) => Answer(true);
+        public Task DisconnectAsync() => Answer(true);
         public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds) =>
-            Task.FromResult(productIds.Select((id, i) => new InAppBillingProduct { ProductId = id, Name = id, LocalizedPrice = "$" + (i + 1) + ".99" }));
-        public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType) => Task.FromResult(Owned.ToList().AsEnumerable());
+            Answer(productIds.Select((id, i) => new InAppBillingProduct { ProductId = id, Name = id, LocalizedPrice = "$" + (i + 1) + ".99" }).ToList().AsEnumerable());
+        public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType) => Answer(Owned.ToList().AsEnumerable());
         public Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, string obfuscatedAccountId = null, string obfuscatedProfileId = null) =>
-            Task.FromResult<InAppBillingPurchase>(null);
-        public Task<bool> AcknowledgePurchaseAsync(string purchaseToken) => Task.FromResult(false);
+            Answer(Owned.FirstOrDefault(p => p.ProductId == productId));
+        public Task<bool> AcknowledgePurchaseAsync(string purchaseToken) => Answer(Owned.Any(p => p.PurchaseToken == purchaseToken));
     }
 }

@@ -27,6 +27,17 @@ namespace CubeX.Tests
         }
 
         protected static void Idle() => Device.Looper.RunUntilIdle();
+
+        /// <summary>Runs the UI thread until the condition holds, for at most the given time.</summary>
+        protected static void WaitFor(Func<bool> condition, int maxMs = 30000)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < maxMs, "timed out");
+                Device.Looper.RunFor(50);
+            }
+        }
         protected static T Screen<T>() where T : class => Assert.IsType<T>(Device.Current);
         protected static T View<T>(string id) where T : View => Assert.IsAssignableFrom<T>(Device.Find(id));
         protected static void Tap(string id) { Device.Tap(Device.Find(id) ?? throw new ArgumentException(id)); Idle(); }

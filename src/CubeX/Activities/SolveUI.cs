@@ -109,7 +109,7 @@ namespace CubeX.Activities {
             CubeView.SetWebChromeClient(ChromeClient);
             // This must run before SetCuberColors, which writes into the cuber/scripts folder that
             // MakeCuber creates, and before LoadUrl loads the copied page.
-            MakeCuber();
+            MakeCuber(this);
 
             if (Settings.UserPeferences.CustomSchemeEnabled) {
                 // The custom scheme is passed in the order 0, 4, 1, 5, 3, 2 to fill the
@@ -301,11 +301,11 @@ namespace CubeX.Activities {
         /// The copy is skipped when the cuber folder already has exactly three entries: index.html
         /// and the scripts and styles folders. Otherwise every file is copied again.
         /// </summary>
-        private void MakeCuber() {
-            Java.IO.File Cube = new Java.IO.File(FilesDir.Path + Java.IO.File.Separator + "cuber");
+        internal static void MakeCuber(Android.Content.Context context) {
+            Java.IO.File Cube = new Java.IO.File(context.FilesDir.Path + Java.IO.File.Separator + "cuber");
             if (Cube.Exists() && Cube.ListFiles().Length == 3)
                 return;
-            string filesPath = FilesDir.Path;
+            string filesPath = context.FilesDir.Path;
             string[] scripts = new string[] { "colors.js", "cubelets.js", "cubes.js", "directions.js", "erno.js", "folds.js", "groups.js", "queues.js", "slices.js", "twists.js" };
             string[] vendor = new string[] { "CSS3DRenderer.js", "jquery.js", "skip.js", "SVGRenderer.js", "three.min.js", "TrackballControls.js", "tween.min.js" };
             // Creates the nested folders first so the asset copies below have somewhere to land.

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -38,10 +36,8 @@ namespace CubeX.Activities
             CubeView.Settings.JavaScriptEnabled = true;
             CubeView.SetBackgroundColor(Color.Transparent);
             CubeView.SetWebViewClient(new VCubeLoader());
-            // The page is loaded from the copy in app storage, with colors.js written for the
-            // current colour scheme.
-            MakeCuber();
-            SetCuberColors();
+            // The page is loaded from the copy in app storage that SolveUI also uses.
+            SolveUI.MakeCuber(this);
             CubeView.LoadUrl("file:///" + FilesDir.Path + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "index.html");
 
             ZoomHolder = FindViewById<LinearLayout>(Resource.Id.ZoomHolder);
@@ -135,44 +131,6 @@ namespace CubeX.Activities
             };
             if (!IsFinishing)
                 dialog.Show();
-        }
-
-        /// <summary>
-        /// Copies the cuber page from the assets into app storage, as SolveUI does; skipped when the
-        /// cuber folder already holds index.html and the scripts and styles folders.
-        /// </summary>
-        private void MakeCuber()
-        {
-            Java.IO.File Cube = new Java.IO.File(FilesDir.Path + Java.IO.File.Separator + "cuber");
-            if (Cube.Exists() && Cube.ListFiles().Length == 3)
-                return;
-            string filesPath = FilesDir.Path;
-            string[] scripts = new string[] { "colors.js", "cubelets.js", "cubes.js", "directions.js", "erno.js", "folds.js", "groups.js", "queues.js", "slices.js", "twists.js" };
-            string[] vendor = new string[] { "CSS3DRenderer.js", "jquery.js", "skip.js", "SVGRenderer.js", "three.min.js", "TrackballControls.js", "tween.min.js" };
-            new Java.IO.File(filesPath + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "scripts" + Java.IO.File.Separator + "vendor").Mkdirs();
-            new Java.IO.File(filesPath + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "styles").Mkdirs();
-            LanvinixUtilities.CopyFileFromAssets("cuber/index.html", filesPath);
-            LanvinixUtilities.CopyFileFromAssets("cuber/styles/base.css", filesPath);
-            foreach (string x in scripts)
-                LanvinixUtilities.CopyFileFromAssets("cuber/scripts/" + x, filesPath);
-            foreach (string x in vendor)
-                LanvinixUtilities.CopyFileFromAssets("cuber/scripts/vendor/" + x, filesPath);
-        }
-
-        /// <summary>
-        /// Writes cuber/scripts/colors.js from colorScript.js with the custom scheme when it is on,
-        /// otherwise the default colours, in SolveUI's slot order (faces 0, 4, 1, 5, 3, 2).
-        /// </summary>
-        private void SetCuberColors()
-        {
-            List<string> c = Settings.UserPeferences.CustomSchemeEnabled
-                ? Settings.Properties.SchemeColors
-                : new List<string> { "#00AA00", "#FF6600", "#0061FF", "#FF0000", "#EEDD00", "#EEEEEE" };
-            string script;
-            using (StreamReader reader = new StreamReader(Assets.Open("colorScript.js")))
-                script = reader.ReadToEnd();
-            script = script.Replace("<code1>", c[0]).Replace("<code2>", c[4]).Replace("<code3>", c[1]).Replace("<code4>", c[5]).Replace("<code5>", c[3]).Replace("<code6>", c[2]);
-            System.IO.File.WriteAllText(FilesDir.Path + Java.IO.File.Separator + "cuber" + Java.IO.File.Separator + "scripts" + Java.IO.File.Separator + "colors.js", script);
         }
 
         /// <summary>

@@ -126,6 +126,11 @@ namespace CubeX.Activities
 				StartActivity(new Intent(this, typeof(PreDefinedPatterns)).PutExtra("ToState",Intent.GetStringExtra("ToState")).PutExtra("FromState",Intent.GetStringExtra("FromState")).PutExtra("To", true).PutExtra("GotoCust", true));
 				Finish();
 			}
+			else if (Intent.GetBooleanExtra("FromShortcut", false))
+			{
+				StartActivity(new Intent(this, typeof(SplashActivity)).PutExtra("FromShortcutBack", true));
+				Finish();
+			}
 			else
 				base.OnBackPressed();
 		}
