@@ -185,6 +185,8 @@ namespace Android.App
         protected virtual void BeforeShow() { }
         public virtual void Dismiss()
         {
+            // As on Android, it may be called from any thread: it then runs on the UI thread.
+            if (!Looper.MainLooper.IsCurrentThread) { Looper.MainLooper.Enqueue(Dismiss); return; }
             if (!IsShowing) return;
             IsShowing = false;
             Device.OpenWindows.Remove(this);

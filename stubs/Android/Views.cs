@@ -197,7 +197,9 @@ namespace Android.Views
         public bool Post(Java.Lang.IRunnable r) => Post(r.Run);
         public bool RemoveCallbacks(Action action) { Looper.MainLooper.Remove(action); return true; }
 
-        public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
+        ViewPropertyAnimator animator;
+        /// <summary>As on Android, each view has one animator: a listener set on it stays for later animations.</summary>
+        public ViewPropertyAnimator Animate() => animator ??= new ViewPropertyAnimator(this);
         /// <summary>Animations end at once: the start, then the end listener runs.</summary>
         public void StartAnimation(Android.Views.Animations.Animation a)
         {
@@ -412,11 +414,16 @@ namespace Android.Views
         public void Start()
         {
             var anim = new Android.Animation.ValueAnimator();
-            startAction?.Invoke();
+            // The values and the start and end actions belong to this animation only.
+            var run = changes.ToArray();
+            Action start = startAction, end = endAction;
+            changes.Clear();
+            startAction = endAction = null;
+            start?.Invoke();
             listener?.OnAnimationStart(anim);
-            foreach (var c in changes) c();
+            foreach (var c in run) c();
             listener?.OnAnimationEnd(anim);
-            endAction?.Invoke();
+            end?.Invoke();
         }
         public void Cancel() { }
     }

@@ -300,6 +300,7 @@ namespace Android.Widget
         IOnSeekBarChangeListener listener;
         public void SetOnSeekBarChangeListener(IOnSeekBarChangeListener l) => listener = l;
         public void IncrementProgressBy(int diff) => Progress += diff;
+        public int KeyProgressIncrement { get; set; } = 1;
         public Drawable Thumb { get; set; }
         public override int Progress { get => base.Progress; set => Change(value, false); }
         void Change(int value, bool fromUser)

@@ -28,16 +28,20 @@ static class Program
             }
             catch (Exception e)
             {
-                Console.WriteLine("error: " + (e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message); Console.WriteLine(e); // DEBUGTRACE
+                Console.WriteLine("error: " + (e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message);
             }
         }
+        // The process ends, and with it the app's own threads (e.g. the camera scanner).
+        Environment.Exit(0);
     }
 
     static View Find(string[] w)
     {
         int n = w.Length > 2 && int.TryParse(w[2], out var i) ? i : 0;
         int id = Android.Content.Res.Resources.IdOf("Id", w[1]);
-        return Device.Views().Where(v => v.Id == id && v.IsShown).Skip(n).FirstOrDefault()
+        // A view made in code has no id: it is found by its text (e.g. tap Save this).
+        string text = w.Length > 2 && n == 0 ? w[1] + " " + w[2] : w[1];
+        return Device.Views().Where(v => (id != 0 ? v.Id == id : v.Id <= 0 && v is TextView t && t.Text == text) && v.IsShown).Skip(n).FirstOrDefault()
             ?? throw new ArgumentException("no view " + w[1] + (n > 0 ? " #" + n : "") + " on screen");
     }
 
@@ -88,12 +92,13 @@ static class Program
                 .Select(i => Android.Content.Res.Resources.NameOf(i.ItemId).name + (i.IsEnabled ? "" : " (disabled)"))));
         else if (top != null) Console.WriteLine("window: " + top.GetType().Name);
         if (Device.LastToast != null) Console.WriteLine("toast: " + Device.LastToast);
-        foreach (var v in Device.Views().Where(v => v.Id > 0 && v.IsShown))
+        foreach (var v in Device.Views().Where(v => (v.Id > 0 || v is TextView t && t.Text.Length > 0) && v.IsShown))
         {
             string text = v is TextView t && t.Text.Length > 0 ? " \"" + t.Text.Replace("\n", "\\n") + "\"" : "";
-            string tint = v.Background is Android.Graphics.Drawables.ColorDrawable c ? " tint=" + c.Color.ToString().Replace("#FF", "#") : "";
+            string tint = v.BackgroundTintList != null ? " tint=" + new Android.Graphics.Color(v.BackgroundTintList.DefaultColor).ToString().Replace("#FF", "#")
+                : v.Background is Android.Graphics.Drawables.ColorDrawable c ? " tint=" + c.Color.ToString().Replace("#FF", "#") : "";
             string extra = v is CompoundButton cb ? (cb.Checked ? " checked" : " unchecked") : v is ProgressBar p && !(v is SeekBar) ? "" : v is SeekBar s ? " progress=" + s.Progress + "/" + s.Max : "";
-            Console.WriteLine("  " + Android.Content.Res.Resources.NameOf(v.Id).name + " " + v.GetType().Name + text + tint + extra + (v.Enabled ? "" : " disabled"));
+            Console.WriteLine("  " + (v.Id > 0 ? Android.Content.Res.Resources.NameOf(v.Id).name : "-") + " " + v.GetType().Name + text + tint + extra + (v.Enabled ? "" : " disabled"));
         }
     }
 }

@@ -19,6 +19,9 @@ namespace CubeX.Tests
         protected AppTest()
         {
             Device.Boot(typeof(CubeX.Resource).Assembly, DataDir);
+            // Each test is a new process for the app: no press is left half done, no search stopped.
+            CubeX.ButtonAnimator.GlobalLock = false;
+            CubeX.Activities.KociembaSolver.KillKociemba = false;
         }
 
         public void Dispose()

@@ -233,17 +233,12 @@ namespace CubeX.Activities
         }
 
         /// <summary>
-        /// Pop means PaletteSettings opened the naming dialog by itself for CameraInput (its menu
-        /// or its first-run prompt), so the user goes back to scanning. Otherwise the user came
-        /// from the palette list and goes back to it; ThrowBack is passed on so the list's own
-        /// back still leads to CameraInput.
+        /// ThrowBack or Pop means the palette flow began in CameraInput (its menu or its first-run
+        /// prompt), so the user goes back to scanning; otherwise back to the palette list.
         /// </summary>
         void GoBack()
         {
-            if (Pop)
-                StartActivity(typeof(CameraInput));
-            else
-                StartActivity(new Intent(this, typeof(PaletteSettings)).PutExtra("ThrowBack", ThrowBack));
+            StartActivity(ThrowBack || Pop ? typeof(CameraInput) : typeof(PaletteSettings));
             Finish();
         }
     }

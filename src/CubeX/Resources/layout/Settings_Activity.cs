@@ -370,7 +370,7 @@ namespace CubeX.Activities
                 // The seekbar stores the duration minus 250, so progress 0 means 250 ms. For
                 // example, a saved 750 ms puts the thumb at 500.
                 SpeedSeek.Progress = Settings.UserPeferences.CubeSpeedDuration - 250; // 250ms is added below, so subtracting 250
-                SpeedSeek.IncrementProgressBy(50);
+                SpeedSeek.KeyProgressIncrement = 50;
 
                 SpeedSeek.ProgressChanged += (ee, vv) =>
                 {
