@@ -23,8 +23,6 @@ namespace Android.App
         public bool NoHistory { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
-        public LaunchMode LaunchMode { get; set; }
-        public SoftInput WindowSoftInputMode { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -33,10 +31,9 @@ namespace Android.App
         public MetaDataAttribute(string name) { Name = name; }
         public string Name { get; }
         public string Resource { get; set; }
-        public string Value { get; set; }
     }
 
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0 }
 
     public class Application : ContextWrapper
     {
@@ -55,7 +52,6 @@ namespace Android.App
         public ActionBar ActionBar { get; } = new ActionBar();
         public ScreenOrientation RequestedOrientation { get; set; }
         public override LayoutInflater LayoutInflater => new LayoutInflater(this);
-        public FragmentManager FragmentManager { get; } = new FragmentManager();
         public override Context ApplicationContext => Application.Context;
         internal bool NoHistory => GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(a => a.NoHistory);
         Activity caller;
@@ -64,7 +60,6 @@ namespace Android.App
         Intent resultData;
         bool resumed;
 
-        protected Activity(IntPtr handle, Android.Runtime.JniHandleOwnership t) : this() { }
         internal void Attach(Intent intent, Activity caller, int requestCode) { Intent = intent; this.caller = caller; this.requestCode = requestCode; }
 
         internal void DoCreate() { OnCreate(null); OnStart(); OnPostCreate(null); resumed = true; OnResume(); if (ContentView != null) Window.Decor.FireLayout(); }
@@ -89,8 +84,6 @@ namespace Android.App
         public virtual void OnBackPressed() => Finish();
         public virtual void OnWindowFocusChanged(bool hasFocus) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => false;
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
         public virtual void SetContentView(View view)
@@ -98,10 +91,8 @@ namespace Android.App
             ContentView = view;
             Window.SetContentView(view);
         }
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams p) => SetContentView(view);
         public View FindViewById(int id) => ContentView?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
-        public virtual View CurrentFocus => null;
 
         public void Finish()
         {
@@ -109,26 +100,14 @@ namespace Android.App
             IsFinishing = true;
             Device.Finished(this);
         }
-        public void FinishAffinity() { foreach (var a in Device.Activities.ToList()) a.Finish(); }
-        public void SetResult(Result result) => resultCode = result;
-        public void SetResult(Result result, Intent data) { resultCode = result; resultData = data; }
-        public void StartActivityForResult(Intent intent, int requestCode) => Device.Start(intent, this, requestCode);
-        public void StartActivityForResult(Type type, int requestCode) => StartActivityForResult(new Intent(this, type), requestCode);
         public override void StartActivity(Intent intent) => Device.Start(intent, this, -1);
         public void RunOnUiThread(Action action)
         {
             if (Looper.MainLooper.IsCurrentThread) action(); else Looper.MainLooper.Enqueue(action);
         }
-        public void RunOnUiThread(Java.Lang.IRunnable action) => RunOnUiThread(action.Run);
         public bool ShouldShowRequestPermissionRationale(string permission) => false;
         public void RequestPermissions(string[] permissions, int requestCode) =>
             Looper.MainLooper.Enqueue(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => Permission.Granted).ToArray()));
-        public void OverridePendingTransition(int enter, int exit) { }
-        public void InvalidateOptionsMenu() { }
-        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration c) { }
-        public bool HasWindowFocus => true;
-        public WindowManagerStub WindowManager { get; } = new WindowManagerStub();
-        public MenuInflater MenuInflater => new MenuInflater(this);
 
         public class WindowManagerStub
         {
@@ -136,27 +115,16 @@ namespace Android.App
         }
     }
 
-    public class FragmentManager { }
-
     public class ActionBar
     {
         public bool IsShowing { get; private set; } = true;
         public void Hide() => IsShowing = false;
-        public void Show() => IsShowing = true;
-        public void SetDisplayHomeAsUpEnabled(bool b) { }
-        public string Title { get; set; }
-
-        public class LayoutParams : ViewGroup.MarginLayoutParams
-        {
-            public LayoutParams(int w, int h) : base(w, h) { }
-        }
     }
 
     /// <summary>A window over the activity; Show records it with the device, Dismiss drops it.</summary>
     public class Dialog : Java.Lang.Object, IDialogInterface
     {
         public Dialog(Context context) { Context = context; Window = new Window(context); }
-        public Dialog(Context context, int theme) : this(context) { }
         public Context Context { get; }
         public Window Window { get; }
         public View ContentView => Window.Decor.ChildCount > 0 ? Window.Decor.GetChildAt(0) : null;
@@ -167,12 +135,7 @@ namespace Android.App
         public event EventHandler ShowEvent;
         IDialogInterfaceOnDismissListener dismissListener;
         public void SetContentView(View v) => Window.SetContentView(v);
-        public void SetContentView(int layout) => Window.SetContentView(LayoutInflater.From(Context).Inflate(layout, null));
         public void SetCancelable(bool b) => Cancelable = b;
-        public void SetCanceledOnTouchOutside(bool b) { }
-        public void SetOnDismissListener(IDialogInterfaceOnDismissListener l) => dismissListener = l;
-        public virtual void SetTitle(string title) { }
-        public T FindViewById<T>(int id) where T : View => (T)ContentView?.FindViewById(id);
         public virtual void Show()
         {
             if (IsShowing) return;
@@ -193,26 +156,15 @@ namespace Android.App
             DismissEvent?.Invoke(this, EventArgs.Empty);
             dismissListener?.OnDismiss(this);
         }
-        public void Hide() => Dismiss();
         public void Cancel() { CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
     }
 
     public class AlertDialog : Dialog
     {
         public AlertDialog(Context context) : base(context) { }
-        internal string Title, Message;
-        internal readonly Dictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
-        public override void SetTitle(string title) => Title = title;
+        internal string Message;
         public void SetMessage(string message) => Message = message;
         public void SetView(View v) => SetContentView(v);
-        public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler) => Buttons[which] = (text, handler);
-        /// <summary>Presses a button (-1 positive, -2 negative, -3 neutral) as a person would.</summary>
-        public void Press(int which)
-        {
-            if (Buttons.TryGetValue(which, out var b)) b.handler?.Invoke(this, new DialogClickEventArgs(which));
-            Dismiss();
-        }
-        public Button GetButton(int which) => new Button(Context) { Text = Buttons.TryGetValue(which, out var b) ? b.text : null };
 
         public class Builder
         {
@@ -220,37 +172,18 @@ namespace Android.App
             readonly AlertDialog dialog;
             bool cancelable = true;
             public Builder(Context context) { this.context = context; dialog = new AlertDialog(context); }
-            public Builder(Context context, int theme) : this(context) { }
-            public Context Context => context;
             public Builder SetView(View v) { dialog.SetView(v); return this; }
-            public Builder SetView(int layout) { dialog.SetView(LayoutInflater.From(context).Inflate(layout, null)); return this; }
-            public Builder SetTitle(string t) { dialog.Title = t; return this; }
-            public Builder SetTitle(int t) { dialog.Title = context.GetString(t); return this; }
-            public Builder SetMessage(string m) { dialog.Message = m; return this; }
-            public Builder SetMessage(int m) { dialog.Message = context.GetString(m); return this; }
             public Builder SetCancelable(bool b) { cancelable = b; return this; }
-            public Builder SetIcon(int r) => this;
-            public Builder SetPositiveButton(string t, EventHandler<DialogClickEventArgs> h) { dialog.SetButton(-1, t, h); return this; }
-            public Builder SetNegativeButton(string t, EventHandler<DialogClickEventArgs> h) { dialog.SetButton(-2, t, h); return this; }
-            public Builder SetNeutralButton(string t, EventHandler<DialogClickEventArgs> h) { dialog.SetButton(-3, t, h); return this; }
-            public Builder SetPositiveButton(int t, EventHandler<DialogClickEventArgs> h) => SetPositiveButton(context.GetString(t), h);
-            public Builder SetNegativeButton(int t, EventHandler<DialogClickEventArgs> h) => SetNegativeButton(context.GetString(t), h);
             public AlertDialog Create() { dialog.SetCancelable(cancelable); return dialog; }
-            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
         }
     }
 
-    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
+    public enum ProgressDialogStyle { Spinner = 0 }
 
     public class ProgressDialog : AlertDialog
     {
         public ProgressDialog(Context context) : base(context) { }
-        public ProgressDialog(Context context, int theme) : base(context) { }
         public bool Indeterminate { get; set; }
-        public int Progress { get; set; }
-        public int Max { get; set; }
         public void SetProgressStyle(ProgressDialogStyle style) { }
     }
-
-    public class PendingIntent : Java.Lang.Object { }
 }

@@ -11,28 +11,20 @@ using AndroidHost;
 
 namespace Android.Content
 {
-    public enum FileCreationMode { Private = 0, Append = 32768 }
+    public enum FileCreationMode { Private = 0 }
 
     public abstract class Context : Java.Lang.Object
     {
         public const string ClipboardService = "clipboard";
         public const string VibratorService = "vibrator";
         public const string InputMethodService = "input_method";
-        public const string WindowService = "window";
-        public const string ConnectivityService = "connectivity";
         public const string LayoutInflaterService = "layout_inflater";
         public virtual Res.Resources Resources => Res.Resources.Instance;
         public virtual Res.AssetManager Assets => Res.AssetManager.Instance;
         public virtual Context ApplicationContext => Application.Context;
-        public virtual string PackageName => "lanvinix.cubex";
-        public virtual PM.PackageManager PackageManager { get; } = new PM.PackageManager();
         public virtual Java.IO.File FilesDir => new Java.IO.File(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Device.DataDir, "files")).FullName);
-        public virtual Java.IO.File CacheDir => new Java.IO.File(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Device.DataDir, "cache")).FullName);
-        public virtual Java.IO.File GetExternalFilesDir(string type) => FilesDir;
         public virtual LayoutInflater LayoutInflater => new LayoutInflater(this);
-        public virtual Res.Resources.Theme Theme => null;
         public string GetString(int id) => Resources.GetString(id);
-        public string GetString(int id, params Java.Lang.Object[] args) => Resources.GetString(id, args);
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Open(name);
         public virtual void StartActivity(Intent intent) => Device.Start(intent, null, -1);
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
@@ -44,7 +36,6 @@ namespace Android.Content
             LayoutInflaterService => LayoutInflater,
             _ => null
         };
-        public void SendBroadcast(Intent intent) => Device.SentIntents.Add(intent);
     }
 
     public class ContextWrapper : Context
@@ -55,84 +46,49 @@ namespace Android.Content
 
     public class ActivityNotFoundException : Exception { }
 
-    public interface IDialogInterface { void Dismiss(); void Cancel(); }
+    public interface IDialogInterface { }
     public interface IDialogInterfaceOnDismissListener { void OnDismiss(IDialogInterface dialog); }
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
-    }
-
-    public class ComponentName : Java.Lang.Object
-    {
-        public ComponentName(string pkg, string cls) { ClassName = cls; }
-        public string ClassName { get; }
-    }
-
-    [Flags]
-    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, NoHistory = 0x40000000, ClearTask = 0x8000, SingleTop = 0x20000000, NoAnimation = 0x10000, ReorderToFront = 0x20000 }
 
     public class Intent : Java.Lang.Object
     {
         public const string ActionView = "android.intent.action.VIEW";
-        public const string ActionSend = "android.intent.action.SEND";
         public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
-        public const string ExtraText = "android.intent.extra.TEXT";
-        public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraTitle = "android.intent.extra.TITLE";
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context context, Type type) { Component = type; }
         public Type Component { get; set; }
         public string Action { get; set; }
         public Android.Net.Uri Data { get; set; }
-        public string Type { get; set; }
         public string Package { get; set; }
-        public ActivityFlags Flags { get; set; }
         Bundle extras;
         public Bundle Extras => extras;
         Bundle Bag => extras ??= new Bundle();
         public Intent PutExtra(string key, string v) { Bag.Put(key, v); return this; }
         public Intent PutExtra(string key, bool v) { Bag.Put(key, v); return this; }
         public Intent PutExtra(string key, int v) { Bag.Put(key, v); return this; }
-        public Intent PutExtra(string key, long v) { Bag.Put(key, v); return this; }
-        public Intent PutExtra(string key, double v) { Bag.Put(key, v); return this; }
         public Intent PutExtra(string key, string[] v) { Bag.Put(key, v); return this; }
         public Intent PutExtra(string key, char[] v) { Bag.Put(key, v); return this; }
-        public Intent PutExtra(string key, int[] v) { Bag.Put(key, v); return this; }
         public Intent PutExtra(string key, Intent v) { Bag.Put(key, v); return this; }
-        public Intent PutExtras(Bundle b) { foreach (var k in b.KeySet()) Bag.Put(k, b.Get(k)); return this; }
         public string GetStringExtra(string key) => extras?.GetString(key);
         public bool GetBooleanExtra(string key, bool def) => extras?.Get(key) is bool b ? b : def;
         public int GetIntExtra(string key, int def) => extras?.Get(key) is int i ? i : def;
-        public long GetLongExtra(string key, long def) => extras?.Get(key) is long i ? i : def;
         public string[] GetStringArrayExtra(string key) => extras?.Get(key) as string[];
         public char[] GetCharArrayExtra(string key) => extras?.Get(key) as char[];
-        public int[] GetIntArrayExtra(string key) => extras?.Get(key) as int[];
-        public bool HasExtra(string key) => extras?.ContainsKey(key) == true;
         public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }
-        public Intent SetType(string type) { Type = type; return this; }
         public Intent SetPackage(string p) { Package = p; return this; }
-        public Intent SetFlags(ActivityFlags f) { Flags = f; return this; }
-        public Intent AddFlags(ActivityFlags f) { Flags |= f; return this; }
-        public Intent SetAction(string a) { Action = a; return this; }
-        public Intent SetClass(Context c, Type t) { Component = t; return this; }
         public static Intent CreateChooser(Intent target, string title) => new Intent(ActionChooser).PutExtra(ExtraIntent, target).PutExtra(ExtraTitle, title);
-        public ComponentName ResolveActivity(PM.PackageManager pm) => Component == null && Action == null ? null : new ComponentName("lanvinix.cubex", Action);
         public override string ToString() => Component?.Name ?? $"{Action} {Data}";
     }
 
     public interface ISharedPreferences
     {
         int GetInt(string key, int def);
-        long GetLong(string key, long def);
         bool GetBoolean(string key, bool def);
         string GetString(string key, string def);
-        float GetFloat(string key, float def);
         bool Contains(string key);
         ISharedPreferencesEditor Edit();
     }
@@ -140,14 +96,9 @@ namespace Android.Content
     public interface ISharedPreferencesEditor
     {
         ISharedPreferencesEditor PutInt(string key, int v);
-        ISharedPreferencesEditor PutLong(string key, long v);
         ISharedPreferencesEditor PutBoolean(string key, bool v);
         ISharedPreferencesEditor PutString(string key, string v);
-        ISharedPreferencesEditor PutFloat(string key, float v);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
         void Apply();
-        bool Commit();
     }
 
     /// <summary>Shared preferences kept as XML in DataDir/shared_prefs/NAME.xml, as on a device.</summary>
@@ -189,20 +140,14 @@ namespace Android.Content
 
         T Get<T>(string key, T def) { lock (values) return values.TryGetValue(key, out var v) && v is T t ? t : def; }
         public int GetInt(string key, int def) => Get(key, def);
-        public long GetLong(string key, long def) => Get(key, def);
         public bool GetBoolean(string key, bool def) => Get(key, def);
         public string GetString(string key, string def) => Get(key, def);
-        public float GetFloat(string key, float def) => Get(key, def);
         public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
         public ISharedPreferencesEditor Edit() => this;
         ISharedPreferencesEditor Put(string key, object v) { lock (pending) pending[key] = v; return this; }
         public ISharedPreferencesEditor PutInt(string key, int v) => Put(key, v);
-        public ISharedPreferencesEditor PutLong(string key, long v) => Put(key, v);
         public ISharedPreferencesEditor PutBoolean(string key, bool v) => Put(key, v);
         public ISharedPreferencesEditor PutString(string key, string v) => Put(key, v);
-        public ISharedPreferencesEditor PutFloat(string key, float v) => Put(key, v);
-        public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-        public ISharedPreferencesEditor Clear() { lock (values) values.Clear(); return this; }
         public void Apply() => Commit();
         public bool Commit()
         {
@@ -232,7 +177,6 @@ namespace Android.Content
         readonly string label, text;
         ClipData(string label, string text) { this.label = label; this.text = text; }
         public static ClipData NewPlainText(string label, string text) => new ClipData(label, text);
-        public int ItemCount => 1;
         public Item GetItemAt(int i) => new Item(text);
         public class Item : Java.Lang.Object
         {
@@ -245,42 +189,26 @@ namespace Android.Content
     {
         internal static readonly ClipboardManager Instance = new ClipboardManager();
         public ClipData PrimaryClip { get; set; }
-        public bool HasPrimaryClip => PrimaryClip != null;
-        public string Text { get => PrimaryClip?.GetItemAt(0).Text; set => PrimaryClip = ClipData.NewPlainText("", value); }
     }
 
     public class Vibrator : Java.Lang.Object
     {
         public void Vibrate(long ms) { }
         public void Vibrate(VibrationEffect e) { }
-        public bool HasVibrator => false;
     }
 }
 
 namespace Android.Content.PM
 {
-    public enum Permission { Granted = 0, Denied = -1 }
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, Sensor = 4, SensorLandscape = 6, SensorPortrait = 7 }
-    [Flags] public enum ConfigChanges { Orientation = 128, ScreenSize = 1024, KeyboardHidden = 32, Keyboard = 16 }
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
-    public class PackageInfo : Java.Lang.Object
-    {
-        public string VersionName { get; set; } = "3.1.0.9";
-        public int VersionCode { get; set; } = 1;
-    }
-    [Flags] public enum PackageInfoFlags { Activities = 1 }
-    public class PackageManager : Java.Lang.Object
-    {
-        public PackageInfo GetPackageInfo(string name, PackageInfoFlags flags) => new PackageInfo();
-        public PackageInfo GetPackageInfo(string name, int flags) => new PackageInfo();
-    }
+    public enum Permission { Granted = 0 }
+    public enum ScreenOrientation { Portrait = 1, SensorLandscape = 6 }
+    [Flags] public enum ConfigChanges { Orientation = 128 }
 }
 
 namespace Android.Content.Res
 {
     public class Configuration : Java.Lang.Object
     {
-        public int Orientation { get; set; } = 1;
         public Java.Util.Locale Locale { get; } = new Java.Util.Locale("en");
         public Android.OS.LocaleList Locales { get; } = new Android.OS.LocaleList();
     }
@@ -329,7 +257,6 @@ namespace Android.Content.Res
             var (_, name) = NameOf(id);
             return GetStringByName(name) ?? throw new NotFoundException("String resource " + name);
         }
-        public string GetString(int id, params Java.Lang.Object[] args) => Java.Lang.String.Format(GetString(id), args);
         internal string GetStringByName(string name)
         {
             if (strings == null)
@@ -352,15 +279,8 @@ namespace Android.Content.Res
         /// <summary>Resolves "@string/x" or literal text from a layout.</summary>
         internal string Text(string value) => value != null && value.StartsWith("@string/") ? GetStringByName(value.Substring(8)) : value;
         public string GetText(int id) => GetString(id);
-        public Android.Graphics.Color GetColor(int id) => Android.Graphics.Color.Black;
-        public Android.Graphics.Color GetColor(int id, Theme theme) => Android.Graphics.Color.Black;
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) => new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent) { ResourceId = id };
-        public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
-        public string[] GetStringArray(int id) => new string[0];
-        public int GetIdentifier(string name, string type, string package) => IdOf(char.ToUpper(type[0]) + type.Substring(1), name);
-        public float GetDimension(int id) => 0;
 
-        public class Theme : Java.Lang.Object { }
         public class NotFoundException : Exception { public NotFoundException(string m) : base(m) { } }
     }
 
@@ -370,7 +290,5 @@ namespace Android.Content.Res
         internal static readonly AssetManager Instance = new AssetManager();
         static string Root => System.IO.Path.Combine(Device.AppDir, "Assets");
         public System.IO.Stream Open(string path) => System.IO.File.OpenRead(System.IO.Path.Combine(Root, path));
-        public string[] List(string path) => System.IO.Directory.Exists(System.IO.Path.Combine(Root, path))
-            ? System.IO.Directory.GetFileSystemEntries(System.IO.Path.Combine(Root, path)).Select(System.IO.Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
     }
 }

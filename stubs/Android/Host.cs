@@ -14,7 +14,6 @@ namespace Android.OS
     public class Looper : SynchronizationContext
     {
         public static Looper MainLooper { get; private set; }
-        public static Looper MyLooper() => MainLooper != null && MainLooper.IsCurrentThread ? MainLooper : null;
         public static Looper Prepare()
         {
             MainLooper = new Looper { threadId = Environment.CurrentManagedThreadId };
@@ -26,16 +25,11 @@ namespace Android.OS
         long seq;
         readonly SortedDictionary<(long due, long seq), Action> queue = new SortedDictionary<(long, long), Action>();
         public bool IsCurrentThread => Environment.CurrentManagedThreadId == threadId;
-        public Thread Thread => null;
         static long Now => Environment.TickCount64;
 
         public void Enqueue(Action action, long delayMs = 0)
         {
             lock (queue) { queue.Add((Now + Math.Max(0, delayMs), seq++), action); Monitor.PulseAll(queue); }
-        }
-        public void Remove(Action action)
-        {
-            lock (queue) foreach (var k in queue.Where(p => p.Value == action).Select(p => p.Key).ToList()) queue.Remove(k);
         }
         public override void Post(SendOrPostCallback d, object state) => Enqueue(() => d(state));
         public override void Send(SendOrPostCallback d, object state)

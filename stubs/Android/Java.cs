@@ -8,40 +8,17 @@ namespace Java.Lang
     public class Object : IDisposable
     {
         public Object() { }
-        public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { }
-        public IntPtr Handle => IntPtr.Zero;
         public virtual void Dispose() { }
-        public T JavaCast<T>() where T : class => this as T;
         internal object Boxed;
         public static implicit operator Object(string s) => s == null ? null : new Object { Boxed = s };
         public static implicit operator Object(bool b) => new Object { Boxed = b };
         public static implicit operator Object(int i) => new Object { Boxed = i };
-        public static implicit operator Object(long i) => new Object { Boxed = i };
-        public static implicit operator Object(double d) => new Object { Boxed = d };
-        public static implicit operator Object(float d) => new Object { Boxed = d };
         public static explicit operator string(Object o) => o?.Boxed?.ToString() ?? o?.ToString();
         public static explicit operator bool(Object o) => (bool)o.Boxed;
         public static explicit operator int(Object o) => Convert.ToInt32(o.Boxed);
-        public static explicit operator long(Object o) => Convert.ToInt64(o.Boxed);
-        public static explicit operator double(Object o) => Convert.ToDouble(o.Boxed);
-        public static explicit operator float(Object o) => Convert.ToSingle(o.Boxed);
         public override string ToString() => Boxed != null ? Boxed.ToString() : base.ToString();
         public override bool Equals(object obj) => Boxed != null && obj is Object o ? Equals(Boxed, o.Boxed) : base.Equals(obj);
         public override int GetHashCode() => Boxed?.GetHashCode() ?? base.GetHashCode();
-    }
-
-    public interface IRunnable { void Run(); }
-
-    public class Runnable : Object, IRunnable
-    {
-        readonly Action action;
-        public Runnable(Action action) { this.action = action; }
-        public void Run() => action();
-    }
-
-    public class Thread : Object
-    {
-        public static void Sleep(long ms) => System.Threading.Thread.Sleep((int)ms);
     }
 
     public sealed class String : Object, ICharSequence
@@ -88,22 +65,9 @@ namespace Java.Lang
         }
     }
 
-    public class Integer : Object
-    {
-        public Integer(int v) { Boxed = v; }
-        public int IntValue() => (int)Boxed;
-    }
-
     public class Exception : System.Exception
     {
-        public Exception() { }
         public Exception(string m) : base(m) { }
-    }
-
-    public static class JavaSystem
-    {
-        public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-        public static void Gc() { }
     }
 }
 
@@ -113,7 +77,6 @@ namespace Java.Interop
     [AttributeUsage(AttributeTargets.Method)]
     public class ExportAttribute : Attribute
     {
-        public ExportAttribute() { }
         public ExportAttribute(string name) { Name = name; }
         public string Name { get; set; }
     }
@@ -126,16 +89,10 @@ namespace Java.IO
         public static readonly string Separator = "/";
         readonly string path;
         public File(string path) { this.path = path; }
-        public File(File dir, string name) { path = System.IO.Path.Combine(dir.path, name); }
-        public File(string dir, string name) { path = System.IO.Path.Combine(dir, name); }
-        public string AbsolutePath => System.IO.Path.GetFullPath(path);
         public string Path => path;
-        public string Name => System.IO.Path.GetFileName(path);
         public bool Exists() => System.IO.File.Exists(path) || System.IO.Directory.Exists(path);
         public bool Mkdirs() { System.IO.Directory.CreateDirectory(path); return true; }
-        public bool Mkdir() => Mkdirs();
         public bool Delete() { if (System.IO.File.Exists(path)) System.IO.File.Delete(path); return true; }
-        public bool IsDirectory => System.IO.Directory.Exists(path);
         public File[] ListFiles() => System.IO.Directory.Exists(path) ? System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.IO.Directory.GetFileSystemEntries(path), p => new File(p))) : null;
         public override string ToString() => path;
     }
@@ -143,7 +100,6 @@ namespace Java.IO
     public class OutputStream : Java.Lang.Object
     {
         protected System.IO.Stream Stream;
-        public virtual void Write(byte[] b) => Stream.Write(b, 0, b.Length);
         public virtual void Write(byte[] b, int off, int len) => Stream.Write(b, off, len);
         public virtual void Flush() => Stream.Flush();
         public virtual void Close() => Stream.Dispose();
@@ -152,13 +108,11 @@ namespace Java.IO
 
     public class FileOutputStream : OutputStream
     {
-        public FileOutputStream(File f) { Stream = System.IO.File.Create(f.AbsolutePath); }
         public FileOutputStream(string f) { Stream = System.IO.File.Create(f); }
     }
 
     public class IOException : Java.Lang.Exception
     {
-        public IOException() { }
         public IOException(string m) : base(m) { }
     }
 }
@@ -193,7 +147,6 @@ namespace Java.Net
     public class URLConnection : Java.Lang.Object
     {
         public bool DoInput { get; set; }
-        public int ConnectTimeout { get; set; }
     }
 
     /// <summary>An HTTP GET over .NET's HttpClient; InputStream holds the body, and throws for a failed request.</summary>
@@ -213,7 +166,6 @@ namespace Java.Net
                 return Response.Content.ReadAsStream();
             }
         }
-        public void Connect() => _ = Response;
         public void Disconnect() => response?.Dispose();
         public override void Dispose() => Disconnect();
     }

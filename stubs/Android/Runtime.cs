@@ -3,23 +3,10 @@ using System;
 
 namespace Android.Runtime
 {
-    public enum JniHandleOwnership { DoNotTransfer, TransferLocalRef, TransferGlobalRef }
+    public enum JniHandleOwnership { }
 
     [AttributeUsage(AttributeTargets.All)]
     public class GeneratedEnumAttribute : Attribute { }
-
-    [AttributeUsage(AttributeTargets.All)]
-    public class RegisterAttribute : Attribute
-    {
-        public RegisterAttribute(string name) { }
-        public RegisterAttribute(string name, string signature, string connector) { }
-    }
-
-    [AttributeUsage(AttributeTargets.All)]
-    public class PreserveAttribute : Attribute
-    {
-        public bool AllMembers { get; set; }
-    }
 
     public static class ResourceIdManager
     {

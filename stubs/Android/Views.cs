@@ -16,14 +16,12 @@ using AndroidHost;
 namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255 }
-    [Flags] public enum GravityFlags { NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizontal = 1, Center = 17, Start = 8388611, End = 8388613 }
-    [Flags] public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DrawsSystemBarBackgrounds = int.MinValue, TranslucentStatus = 67108864, LayoutNoLimits = 512, DimBehind = 2 }
-    [Flags] public enum SoftInput { StateVisible = 4, StateHidden = 2, AdjustResize = 16, AdjustPan = 32, StateAlwaysHidden = 3 }
-    [Flags] public enum SystemUiFlags { Visible = 0, LowProfile = 1, HideNavigation = 2, Fullscreen = 4, LayoutStable = 256, LayoutHideNavigation = 512, LayoutFullscreen = 1024, Immersive = 2048, ImmersiveSticky = 4096 }
-    public enum StatusBarVisibility { Visible = 0 }
-    public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = int.MinValue }
-    public enum FeedbackConstants { LongPress = 0, VirtualKey = 1, KeyboardTap = 3 }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, PointerDown = 5, PointerUp = 6 }
+    [Flags] public enum GravityFlags { Left = 3, Top = 48, CenterVertical = 16, Center = 17 }
+    [Flags] public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DrawsSystemBarBackgrounds = int.MinValue }
+    [Flags] public enum SoftInput { StateVisible = 4 }
+    public enum StatusBarVisibility { }
+    public enum MeasureSpecMode { Unspecified = 0 }
 
     public interface IViewParent { }
 
@@ -42,21 +40,11 @@ namespace Android.Views
         public int PointerCount => xs.Length;
         public float GetX() => xs[0];
         public float GetY() => ys[0];
-        public float GetX(int i) => xs[i];
-        public float GetY(int i) => ys[i];
-        public float RawX => xs[0];
-        public float RawY => ys[0];
-        public float X => xs[0];
-        public float Y => ys[0];
-        public int GetPointerId(int i) => i;
-        public long EventTime => Environment.TickCount64;
     }
 
     public class View : Java.Lang.Object, IViewParent
     {
         public interface IOnTouchListener { bool OnTouch(View v, MotionEvent e); }
-        public interface IOnClickListener { void OnClick(View v); }
-        public interface IOnLongClickListener { bool OnLongClick(View v); }
         public class TouchEventArgs : EventArgs
         {
             public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
@@ -67,11 +55,6 @@ namespace Android.Views
         {
             public LongClickEventArgs(bool handled) { Handled = handled; }
             public bool Handled { get; set; }
-        }
-        public class FocusChangeEventArgs : EventArgs
-        {
-            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
-            public bool HasFocus { get; }
         }
         public static class MeasureSpec
         {
@@ -92,21 +75,12 @@ namespace Android.Views
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public bool Clickable { get; set; } = true;
-        public bool LongClickable { get; set; } = true;
-        public bool Focusable { get; set; }
-        public bool FocusableInTouchMode { get; set; }
-        public bool Selected { get; set; }
-        public bool Pressed { get; set; }
-        public bool Activated { get; set; }
-        public bool HapticFeedbackEnabled { get; set; }
-        public bool SoundEffectsEnabled { get; set; }
         public float Alpha { get; set; } = 1;
         public float Rotation { get; set; }
         public float ScaleX { get; set; } = 1;
         public float ScaleY { get; set; } = 1;
         public float TranslationX { get; set; }
         public float TranslationY { get; set; }
-        public float Elevation { get; set; }
         public float X { get => Left + TranslationX; set => TranslationX = value - Left; }
         public float Y { get => Top + TranslationY; set => TranslationY = value - Top; }
         public float GetX() => X;
@@ -131,7 +105,6 @@ namespace Android.Views
         public IViewParent Parent { get; internal set; }
         public View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
         public bool IsShown { get { for (View v = this; v != null; v = v.Parent as View) if (v.Visibility != ViewStates.Visible) return false; return true; } }
-        public bool IsAttachedToWindow => RootView is Window.DecorFrame;
         public Android.Content.Res.Resources Resources => Context.Resources;
         ViewGroup.LayoutParams layoutParams;
         public ViewGroup.LayoutParams LayoutParameters
@@ -140,7 +113,6 @@ namespace Android.Views
             set => layoutParams = value;
         }
         public Drawable Background { get; set; }
-        public Color BackgroundColor => Background is ColorDrawable c ? c.Color : Color.Transparent;
         public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
         public Android.Views.Animations.Animation Animation { get; private set; }
         ViewTreeObserver observer;
@@ -149,14 +121,8 @@ namespace Android.Views
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<TouchEventArgs> Touch;
-        public event EventHandler<FocusChangeEventArgs> FocusChange;
         IOnTouchListener touchListener;
-        IOnClickListener clickListener;
-        IOnLongClickListener longClickListener;
         public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
-        public void SetOnClickListener(IOnClickListener l) => clickListener = l;
-        public void SetOnLongClickListener(IOnLongClickListener l) => longClickListener = l;
-        internal bool HasTouchHandler => touchListener != null || Touch != null;
 
         /// <summary>Sends one touch event in the middle of the view; true when a listener took it.</summary>
         public bool DispatchTouch(MotionEventActions action) => DispatchTouchEvent(new MotionEvent(action, Width / 2f, Height / 2f));
@@ -175,27 +141,17 @@ namespace Android.Views
         public virtual bool PerformClick()
         {
             if (!Enabled) return false;
-            bool handled = Click != null || clickListener != null;
             Click?.Invoke(this, EventArgs.Empty);
-            clickListener?.OnClick(this);
-            return handled;
+            return Click != null;
         }
         public virtual bool PerformLongClick()
         {
             if (!Enabled) return false;
-            if (longClickListener != null && longClickListener.OnLongClick(this)) return true;
             if (LongClick != null) { var a = new LongClickEventArgs(true); LongClick(this, a); return a.Handled; }
             return false;
         }
-        public bool CallOnClick() => PerformClick();
-        public bool PerformHapticFeedback(FeedbackConstants c) => true;
-        public bool RequestFocus() { FocusChange?.Invoke(this, new FocusChangeEventArgs(true)); return true; }
-        public void ClearFocus() { }
 
         public bool Post(Action action) { Looper.MainLooper.Enqueue(action); return true; }
-        public bool PostDelayed(Action action, long ms) { Looper.MainLooper.Enqueue(action, ms); return true; }
-        public bool Post(Java.Lang.IRunnable r) => Post(r.Run);
-        public bool RemoveCallbacks(Action action) { Looper.MainLooper.Remove(action); return true; }
 
         ViewPropertyAnimator animator;
         /// <summary>As on Android, each view has one animator: a listener set on it stays for later animations.</summary>
@@ -206,27 +162,18 @@ namespace Android.Views
             Animation = a;
             a?.Run();
         }
-        public void ClearAnimation() => Animation = null;
 
         public virtual void SetBackgroundColor(Color c) => Background = new ColorDrawable(c);
         public void SetBackgroundResource(int id) => Background = new ColorDrawable(Color.Transparent) { ResourceId = id };
-        public void SetBackgroundDrawable(Drawable d) => Background = d;
-        public void SetBackgroundTintList(Android.Content.Res.ColorStateList l) => BackgroundTintList = l;
         public void SetPadding(int l, int t, int r, int b) { PaddingLeft = l; PaddingTop = t; PaddingRight = r; PaddingBottom = b; }
-        public void SetMinimumHeight(int h) { }
-        public void SetMinimumWidth(int w) { }
-        public void SetLayerType(LayerType t, Paint p) { }
 
         public View FindViewById(int id) => id == Id ? this : FindChild(id);
         protected virtual View FindChild(int id) => null;
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
-        public View FindViewWithTag(Java.Lang.Object tag) => Descendants().FirstOrDefault(v => Equals(v.Tag, tag));
         internal virtual IEnumerable<View> Descendants() { yield return this; }
 
         public void RequestLayout() { if (RootView is Window.DecorFrame d) d.Relayout(); }
-        public void Invalidate() { }
         public void PostInvalidate() { }
-        public void RefreshDrawableState() { }
         public void Measure(int widthSpec, int heightSpec)
         {
             OnMeasure(widthSpec, heightSpec);
@@ -238,7 +185,6 @@ namespace Android.Views
                 MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified ? Height : h);
         }
         protected void SetMeasuredDimension(int w, int h) { Width = w; Height = h; }
-        public void Layout(int l, int t, int r, int b) { Left = l; Top = t; Width = r - l; Height = b - t; }
         public void GetLocationInWindow(int[] loc) { GetLocationOnScreen(loc); }
         public void GetLocationOnScreen(int[] loc)
         {
@@ -247,16 +193,9 @@ namespace Android.Views
             loc[0] = x; loc[1] = y;
         }
         public void GetWindowVisibleDisplayFrame(Rect r) { r.Left = 0; r.Top = 0; r.Right = Device.WidthPixels; r.Bottom = Device.HeightPixels; }
-        public void GetHitRect(Rect r) { r.Left = Left; r.Top = Top; r.Right = Right; r.Bottom = Bottom; }
-        public bool GetGlobalVisibleRect(Rect r) { var l = new int[2]; GetLocationOnScreen(l); r.Left = l[0]; r.Top = l[1]; r.Right = l[0] + Width; r.Bottom = l[1] + Height; return true; }
-        public virtual void Draw(Canvas c) { }
-        protected virtual void OnDraw(Canvas c) { }
-        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         public override string ToString() => GetType().Name + (Id > 0 ? " " + Android.Content.Res.Resources.NameOf(Id).name : "");
 
     }
-
-    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
 
     public class ViewGroup : View
     {
@@ -265,7 +204,6 @@ namespace Android.Views
         readonly List<View> children = new List<View>();
         public int ChildCount => children.Count;
         public View GetChildAt(int i) => i >= 0 && i < children.Count ? children[i] : null;
-        public int IndexOfChild(View v) => children.IndexOf(v);
         public virtual void AddView(View v) => AddView(v, -1);
         public virtual void AddView(View v, int index)
         {
@@ -277,16 +215,9 @@ namespace Android.Views
                 : (LayoutParams)new MarginLayoutParams(-2, -2);
             if (Width > 0 || Height > 0) LayoutEngine.Measure(v, Width, Height);
         }
-        public void AddView(View v, LayoutParams p) { v.LayoutParameters = p; AddView(v); }
-        public void AddView(View v, int index, LayoutParams p) { v.LayoutParameters = p; AddView(v, index); }
-        public void AddView(View v, int w, int h) { v.LayoutParameters = new LayoutParams(w, h); AddView(v); }
         public virtual void RemoveView(View v) { if (children.Remove(v)) v.Parent = null; }
         public void RemoveViewAt(int i) => RemoveView(children[i]);
         public void RemoveAllViews() { foreach (var c in children) c.Parent = null; children.Clear(); }
-        public void RemoveViews(int start, int count) { foreach (var c in children.GetRange(start, count).ToList()) RemoveView(c); }
-        public bool ClipChildren { get; set; }
-        public bool ClipToPadding { get; set; }
-        public Android.Animation.LayoutTransition LayoutTransition { get; set; }
         protected override View FindChild(int id)
         {
             foreach (var c in children) { var f = c.FindViewById(id); if (f != null) return f; }
@@ -297,7 +228,7 @@ namespace Android.Views
 
         public class LayoutParams : Java.Lang.Object
         {
-            public const int MatchParent = -1, FillParent = -1, WrapContent = -2;
+            public const int MatchParent = -1;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public LayoutParams(LayoutParams source) : this(source.Width, source.Height) { }
             public int Width { get; set; }
@@ -307,11 +238,6 @@ namespace Android.Views
         {
             public MarginLayoutParams(int w, int h) : base(w, h) { }
             public MarginLayoutParams(LayoutParams source) : base(source) { }
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
-            public void SetMargins(int l, int t, int r, int b) { LeftMargin = l; TopMargin = t; RightMargin = r; BottomMargin = b; }
         }
     }
 
@@ -362,21 +288,14 @@ namespace Android.Views
 
     public class ViewTreeObserver : Java.Lang.Object
     {
-        public interface IOnGlobalLayoutListener { void OnGlobalLayout(); }
         public event EventHandler GlobalLayout;
         public event EventHandler<PreDrawEventArgs> PreDraw;
-        readonly List<IOnGlobalLayoutListener> listeners = new List<IOnGlobalLayoutListener>();
-        public bool IsAlive => true;
-        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener l) => listeners.Add(l);
-        public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener l) => listeners.Remove(l);
-        public void RemoveGlobalOnLayoutListener(IOnGlobalLayoutListener l) => listeners.Remove(l);
         internal void DispatchGlobalLayout()
         {
             GlobalLayout?.Invoke(this, EventArgs.Empty);
-            foreach (var l in listeners.ToList()) l.OnGlobalLayout();
             PreDraw?.Invoke(this, new PreDrawEventArgs());
         }
-        public class PreDrawEventArgs : EventArgs { public bool Handled { get; set; } = true; }
+        public class PreDrawEventArgs : EventArgs { }
     }
 
     public class ViewPropertyAnimator : Java.Lang.Object
@@ -384,57 +303,35 @@ namespace Android.Views
         readonly View view;
         readonly List<Action> changes = new List<Action>();
         Android.Animation.Animator.IAnimatorListener listener;
-        Action endAction, startAction;
         internal ViewPropertyAnimator(View v) { view = v; }
         ViewPropertyAnimator Add(Action a) { changes.Add(a); return this; }
         public ViewPropertyAnimator Alpha(float v) => Add(() => view.Alpha = v);
-        public ViewPropertyAnimator AlphaBy(float v) => Add(() => view.Alpha += v);
         public ViewPropertyAnimator X(float v) => Add(() => view.X = v);
         public ViewPropertyAnimator Y(float v) => Add(() => view.Y = v);
         public ViewPropertyAnimator XBy(float v) => Add(() => view.X += v);
         public ViewPropertyAnimator YBy(float v) => Add(() => view.Y += v);
-        public ViewPropertyAnimator TranslationX(float v) => Add(() => view.TranslationX = v);
-        public ViewPropertyAnimator TranslationY(float v) => Add(() => view.TranslationY = v);
-        public ViewPropertyAnimator TranslationXBy(float v) => Add(() => view.TranslationX += v);
-        public ViewPropertyAnimator TranslationYBy(float v) => Add(() => view.TranslationY += v);
         public ViewPropertyAnimator Rotation(float v) => Add(() => view.Rotation = v);
         public ViewPropertyAnimator RotationBy(float v) => Add(() => view.Rotation += v);
         public ViewPropertyAnimator ScaleX(float v) => Add(() => view.ScaleX = v);
         public ViewPropertyAnimator ScaleY(float v) => Add(() => view.ScaleY = v);
-        public ViewPropertyAnimator ScaleXBy(float v) => Add(() => view.ScaleX += v);
-        public ViewPropertyAnimator ScaleYBy(float v) => Add(() => view.ScaleY += v);
         public ViewPropertyAnimator SetDuration(long ms) => this;
-        public ViewPropertyAnimator SetStartDelay(long ms) => this;
-        public ViewPropertyAnimator SetInterpolator(Java.Lang.Object i) => this;
         public ViewPropertyAnimator SetListener(Android.Animation.Animator.IAnimatorListener l) { listener = l; return this; }
-        public ViewPropertyAnimator WithEndAction(Action a) { endAction = a; return this; }
-        public ViewPropertyAnimator WithStartAction(Action a) { startAction = a; return this; }
-        public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable a) => WithEndAction(a.Run);
         /// <summary>Ends at once: start listener, the new values, then the end listener.</summary>
         public void Start()
         {
             var anim = new Android.Animation.ValueAnimator();
-            // The values and the start and end actions belong to this animation only.
+            // The values belong to this animation only; the listener stays with the view.
             var run = changes.ToArray();
-            Action start = startAction, end = endAction;
             changes.Clear();
-            startAction = endAction = null;
-            start?.Invoke();
             listener?.OnAnimationStart(anim);
             foreach (var c in run) c();
             listener?.OnAnimationEnd(anim);
-            end?.Invoke();
         }
-        public void Cancel() { }
     }
 
     public class Display : Java.Lang.Object
     {
         public void GetMetrics(DisplayMetrics m) { }
-        public void GetSize(Point p) { p.X = Device.WidthPixels; p.Y = Device.HeightPixels; }
-        public void GetRealSize(Point p) => GetSize(p);
-        public int Width => Device.WidthPixels;
-        public int Height => Device.HeightPixels;
     }
 
     public class Window : Java.Lang.Object
@@ -462,32 +359,19 @@ namespace Android.Views
         internal DecorFrame Decor => decor;
         public WindowManagerFlags Flags { get; private set; }
         public Color StatusBarColor { get; set; }
-        public Color NavigationBarColor { get; set; }
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
         public void SetContentView(View v) { decor.RemoveAllViews(); if (v != null) decor.AddView(v); }
         public void AddFlags(WindowManagerFlags f) => Flags |= f;
-        public void ClearFlags(WindowManagerFlags f) => Flags &= ~f;
         public void SetFlags(WindowManagerFlags f, WindowManagerFlags mask) => Flags = (Flags & ~mask) | f;
         public void SetStatusBarColor(Color c) => StatusBarColor = c;
-        public void SetNavigationBarColor(Color c) => NavigationBarColor = c;
         public void SetBackgroundDrawable(Drawable d) { }
-        public void SetBackgroundDrawableResource(int id) { }
         public void SetSoftInputMode(SoftInput m) { }
-        public void SetLayout(int w, int h) { }
-        public void SetGravity(GravityFlags g) { }
-        public void SetDimAmount(float f) { }
-        public void RequestFeature(WindowFeatures f) { }
-        public View FindViewById(int id) => decor.FindViewById(id);
     }
-    public enum WindowFeatures { NoTitle = 1 }
 
     public class WindowManagerLayoutParams : ViewGroup.LayoutParams
     {
         public WindowManagerLayoutParams() : base(-1, -1) { }
         public int WindowAnimations { get; set; }
-        public GravityFlags Gravity { get; set; }
-        public float DimAmount { get; set; }
-        public WindowManagerFlags Flags { get; set; }
     }
 
     public class ContextThemeWrapper : ContextWrapper
@@ -499,16 +383,9 @@ namespace Android.Views
     public interface IMenuItem
     {
         int ItemId { get; }
-        int Order { get; }
-        Java.Lang.ICharSequence TitleFormatted { get; }
         bool IsEnabled { get; }
         bool IsVisible { get; }
-        bool IsChecked { get; }
         IMenuItem SetEnabled(bool b);
-        IMenuItem SetVisible(bool b);
-        IMenuItem SetChecked(bool b);
-        IMenuItem SetTitle(string t);
-        IMenuItem SetIcon(int id);
     }
 
     public interface IMenu
@@ -517,9 +394,7 @@ namespace Android.Views
         IMenuItem GetItem(int index);
         IMenuItem FindItem(int id);
         void RemoveItem(int id);
-        IMenuItem Add(string title);
         IMenuItem Add(int groupId, int itemId, int order, string title);
-        void Clear();
     }
 
     class MenuItem : IMenuItem
@@ -527,15 +402,10 @@ namespace Android.Views
         public int ItemId { get; set; }
         public int Order { get; set; }
         public string Title;
-        public Java.Lang.ICharSequence TitleFormatted => new Java.Lang.String(Title);
         public bool IsEnabled { get; private set; } = true;
         public bool IsVisible { get; private set; } = true;
-        public bool IsChecked { get; private set; }
         public IMenuItem SetEnabled(bool b) { IsEnabled = b; return this; }
         public IMenuItem SetVisible(bool b) { IsVisible = b; return this; }
-        public IMenuItem SetChecked(bool b) { IsChecked = b; return this; }
-        public IMenuItem SetTitle(string t) { Title = t; return this; }
-        public IMenuItem SetIcon(int id) => this;
         public override string ToString() => Title;
     }
 
@@ -546,9 +416,7 @@ namespace Android.Views
         public IMenuItem GetItem(int index) => Items[index];
         public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
         public void RemoveItem(int id) => Items.RemoveAll(i => i.ItemId == id);
-        public IMenuItem Add(string title) => Add(0, 0, 0, title);
         public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new MenuItem { ItemId = itemId, Order = order, Title = title }; Items.Add(i); return i; }
-        public void Clear() => Items.Clear();
     }
 
     public class MenuInflater : Java.Lang.Object
@@ -575,8 +443,6 @@ namespace Android.Views
         internal static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         readonly Context context;
         public LayoutInflater(Context c) { context = c; }
-        public static LayoutInflater From(Context c) => new LayoutInflater(c);
-        public Context Context => context;
 
         public View Inflate(int layout, ViewGroup root) => Inflate(layout, root, root != null);
         public View Inflate(int layout, ViewGroup root, bool attach)
@@ -672,26 +538,11 @@ namespace Android.Views
     {
         readonly XElement e;
         public AttributeSet(XElement e) { this.e = e; }
-        public string GetAttributeValue(string ns, string name) => (string)e.Attribute(XName.Get(name, ns ?? ""));
-        public int AttributeCount => e.Attributes().Count();
     }
 }
 
 namespace Android.Views.InputMethods
 {
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1 }
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
-    public enum ShowSoftInputFlags { None = 0, Implicit = 1 }
-    public enum ImeAction { Done = 6 }
-    public class InputMethodManager : Java.Lang.Object
-    {
-        public bool HideSoftInputFromWindow(IBinder token, HideSoftInputFlags flags) => true;
-        public bool ShowSoftInput(View v, ShowFlags flags) => true;
-        public void ToggleSoftInput(ShowFlags s, HideSoftInputFlags h) { }
-    }
+    public class InputMethodManager : Java.Lang.Object { }
 }
 
-namespace Android.OS
-{
-    public interface IBinder { }
-}

@@ -14,23 +14,11 @@ namespace Android.Webkit
     public class WebSettings : Java.Lang.Object
     {
         public bool JavaScriptEnabled { get; set; }
-        public bool DomStorageEnabled { get; set; }
-        public bool AllowFileAccess { get; set; }
-        public bool AllowFileAccessFromFileURLs { get; set; }
-        public bool AllowUniversalAccessFromFileURLs { get; set; }
-        public bool LoadWithOverviewMode { get; set; }
-        public bool UseWideViewPort { get; set; }
-        public bool BuiltInZoomControls { get; set; }
-        public bool DisplayZoomControls { get; set; }
-        public bool MediaPlaybackRequiresUserGesture { get; set; }
-        public void SetSupportZoom(bool b) { }
     }
 
     public class WebViewClient : Java.Lang.Object
     {
         public virtual void OnPageFinished(WebView view, string url) { }
-        public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon) { }
-        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
     }
 
     public class ConsoleMessage : Java.Lang.Object
@@ -38,8 +26,6 @@ namespace Android.Webkit
         readonly string message;
         public ConsoleMessage(string message) { this.message = message; }
         public string Message() => message;
-        public int LineNumber() => 0;
-        public string SourceId() => "";
     }
 
     public class WebChromeClient : Java.Lang.Object
@@ -63,24 +49,14 @@ namespace Android.Webkit
         public void LoadUrl(string url)
         {
             Url = url;
-            Post(() => { Client?.OnProgressChangedHook(this); Client?.OnPageFinished(this, url); ChromeClient?.OnProgressChanged(this, 100); });
+            Post(() => { Client?.OnPageFinished(this, url); ChromeClient?.OnProgressChanged(this, 100); });
         }
-        public void LoadData(string data, string mime, string enc) => LoadUrl("data:" + mime);
         /// <summary>Records the script; the callback gets null (no JavaScript runs) on the UI thread.</summary>
         public void EvaluateJavascript(string script, IValueCallback callback)
         {
             Scripts.Add(script);
             if (callback != null) Post(() => callback.OnReceiveValue(null));
         }
-        public void Reload() { if (Url != null) LoadUrl(Url); }
-        public void Destroy() { }
-        public void OnPause() { }
-        public void OnResume() { }
         public void SetBackgroundColor(int c) { }
-    }
-
-    static class WebViewClientHook
-    {
-        public static void OnProgressChangedHook(this WebViewClient c, WebView v) { }
     }
 }

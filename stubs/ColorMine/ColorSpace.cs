@@ -10,9 +10,6 @@ namespace ColorMine.ColorSpaces
         /// <summary>Sets this colour from an Rgb colour.</summary>
         void Initialize(Rgb color);
 
-        /// <summary>Converts this colour to Rgb.</summary>
-        Rgb ToRgb();
-
         /// <summary>Converts this colour to another colour space.</summary>
         T To<T>() where T : IColorSpace, new();
     }

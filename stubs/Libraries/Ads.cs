@@ -10,7 +10,6 @@ namespace Android.Gms.Ads
     public static class MobileAds
     {
         public static void Initialize(Context c, string appId) { }
-        public static void Initialize(Context c) { }
     }
 
     public class AdListener : Java.Lang.Object
@@ -18,15 +17,11 @@ namespace Android.Gms.Ads
         public virtual void OnAdLoaded() { }
         public virtual void OnAdFailedToLoad(int errorCode) { }
         public virtual void OnAdClosed() { }
-        public virtual void OnAdOpened() { }
-        public virtual void OnAdLeftApplication() { }
-        public virtual void OnAdClicked() { }
     }
 
     public class AdSize : Java.Lang.Object
     {
         public static readonly AdSize Banner = new AdSize();
-        public static readonly AdSize SmartBanner = new AdSize();
     }
 
     public class AdRequest : Java.Lang.Object
@@ -34,7 +29,6 @@ namespace Android.Gms.Ads
         public const int ErrorCodeNoFill = 3;
         public class Builder
         {
-            public Builder AddTestDevice(string id) => this;
             public AdRequest Build() => new AdRequest();
         }
     }
@@ -42,7 +36,6 @@ namespace Android.Gms.Ads
     public class AdView : ViewGroup
     {
         public AdView(Context c) : base(c) { }
-        public AdView(Context c, IAttributeSet a) : base(c, a) { }
         public AdSize AdSize { get; set; }
         public string AdUnitId { get; set; }
         public AdListener AdListener { get; set; }
@@ -65,7 +58,7 @@ namespace Android.Gms.Ads
 
 namespace Android.Gms.Ads.Reward
 {
-    public interface IRewardItem { int Amount { get; } string Type { get; } }
+    public interface IRewardItem { }
     public interface IRewardedVideoAdListener
     {
         void OnRewarded(IRewardItem reward);

@@ -7,8 +7,8 @@ using System.Threading.Tasks;
 
 namespace Plugin.InAppBilling
 {
-    public enum ItemType { InAppPurchase, Subscription }
-    public enum PurchaseState { Unknown, Purchased, Canceled, Refunded, Failed, Pending }
+    public enum ItemType { InAppPurchase }
+    public enum PurchaseState { Purchased }
 
     public class InAppBillingProduct
     {

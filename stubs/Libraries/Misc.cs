@@ -9,16 +9,8 @@ using Android.Util;
 
 namespace Plugin.CurrentActivity
 {
-    public interface ICurrentActivity { Activity Activity { get; } void Init(Activity a, Bundle b); }
-    public static class CrossCurrentActivity
-    {
-        public static ICurrentActivity Current { get; } = new Impl();
-        class Impl : ICurrentActivity
-        {
-            public Activity Activity => AndroidHost.Device.Current;
-            public void Init(Activity a, Bundle b) { }
-        }
-    }
+    // The app imports this namespace without calling anything in it; it holds only a marker.
+    internal static class NamespaceMarker { }
 }
 
 namespace Xamarin.Essentials
@@ -43,18 +35,8 @@ namespace Refractored.Fab
         public FloatingActionButton(Context c) : base(c) { }
         public FloatingActionButton(Context c, IAttributeSet a) : base(c, a) { }
         public void AttachToScrollView(ObservableScrollView v) { }
-        public void AttachToListView(Android.Widget.AbsListViewStub v) { }
-        public void Show() => Visibility = Android.Views.ViewStates.Visible;
-        public void Hide() => Visibility = Android.Views.ViewStates.Gone;
-        public int ColorNormal { get; set; }
         public bool HasShadow { get; set; }
-        public int ColorPressed { get; set; }
     }
-}
-
-namespace Android.Widget
-{
-    public class AbsListViewStub { }
 }
 
 namespace Felipecsl.GifImageViewLibrary
@@ -67,6 +49,5 @@ namespace Felipecsl.GifImageViewLibrary
         public bool IsAnimating { get; private set; }
         public void SetBytes(byte[] b) => Bytes = b;
         public void StartAnimation() => IsAnimating = true;
-        public void StopAnimation() => IsAnimating = false;
     }
 }
