@@ -184,11 +184,7 @@ namespace CubeX.Tests
             Assert.Equal(Hex(Neon), Settings.Properties.ValidColors.Skip(6));
             Assert.True(Settings.Stats.Calibrated);
 
-            Menu(Resource.Id.PItem);
-            Assert.Equal(new[] { "Default", "Neon" }, Texts("PaletteName"));
-            Press("PresetConfig", 1);
-            Device.Back();
-            Device.Looper.RunFor(300);
+            // The new palette is selected: the scan matches against it with no pick by hand.
             Scan(State, Neon);
             WaitFor(() => Device.Current is SolveUI, 60000);
             Assert.Equal(State, Device.Current.Intent.GetStringExtra("STAT"));

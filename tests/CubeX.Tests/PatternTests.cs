@@ -158,7 +158,11 @@ namespace CubeX.Tests
                 return;
             }
             WaitFor(() => Device.Current is PreDefinedPatterns);
-            Assert.Equal("1 custom patterns", SettingsActivity.PatternCountLabel.Text);
+            Assert.Equal("1 Saved", SettingsActivity.PatternCountLabel.Text);
+            // Back from the list returns to Settings, where the flow began.
+            Device.Back();
+            Idle();
+            Screen<SettingsActivity>();
         }
     }
 }

@@ -47,7 +47,7 @@ namespace CubeX.Tests
             Settings.Properties.PaletteCount = 2;
             Settings.Properties.PatternCount = 2;
             Tap("Settings");
-            Assert.Equal("2 Saved", Text("PatternCountLabel"));
+            Assert.Equal(("2 Saved", "Default"), (Text("PatternCountLabel"), Text("PaletteLabel")));
 
             Tap("SpeedSel");
             View<SeekBar>("SpeedSeekbar").Drag(437);

@@ -103,17 +103,18 @@ namespace CubeX.Tests
             Assert.DoesNotContain(Device.Activities, a => a is ManualInput);
         }
 
-        [Fact]
-        public void KociembaSolverHandsOnAShortSolutionOfTheEnteredCube()
+        [Theory]
+        [InlineData(Scrambled)] // Fridrich takes over 25 moves: the two-phase answer is handed on
+        [InlineData("R")]       // one turn from solved: the shorter Fridrich answer is kept
+        public void KociembaSolverHandsOnAShortSolutionOfTheEnteredCube(string scramble)
         {
-            string state = Apply(Solved, Scrambled);
+            string state = Apply(Solved, scramble);
             var fridrich = new FridrichSolver(state);
             fridrich.Solve();
-            Assert.True(fridrich.Length > 25);
 
             var intent = Solve(state).Intent;
             string[] solution = intent.GetStringArrayExtra("SOL");
-            Assert.InRange(solution.Length, 1, 25);
+            Assert.InRange(solution.Length, 1, System.Math.Min(25, fridrich.Length));
             Assert.Equal(solution.Length, intent.GetIntExtra("LEN", 0));
             Assert.Equal(state, intent.GetStringExtra("STAT"));
             Assert.Equal(Solved, Apply(state, string.Join(" ", solution)));

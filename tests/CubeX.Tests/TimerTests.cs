@@ -99,6 +99,7 @@ namespace CubeX.Tests
             Tap("correctLastTime");
             Assert.Equal(Str(S.timerCorrectedLastTime), Device.LastToast);
             Assert.Equal(new[] { false, false, true }, SavedTimes.DNFs);
+            Assert.Equal(SavedTimes.TimeInMillis.Take(2).Average(), SavedTimes.Average);
             TimeASolve(200);
             Tap("removeSolveBtn");
             Assert.Equal(Str(S.timerStatsUpdated), Device.LastToast);

@@ -216,13 +216,14 @@ namespace CubeX.Activities
 
         /// <summary>
         /// Appends the palette: its name to PaletteNames and its six colours to ValidColors,
-        /// where palette i owns entries 6*i to 6*i+5.
+        /// where palette i owns entries 6*i to 6*i+5, and selects it for the next scan.
         /// </summary>
         void SavePalette()
         {
             Settings.Properties.PaletteNames.Add(PaletteName);
             Settings.Properties.ValidColors.AddRange(Colors);
             Settings.Properties.PaletteCount++;
+            Settings.UserPeferences.SelectedPalette = Settings.Properties.PaletteNames.Count - 1;
             Settings.Stats.Calibrated = true;
             try
             {

@@ -243,9 +243,9 @@ namespace CubeX.Activities
                 await Task.Run(() => {
                     archive = TimesAndStatsArchive.GetTimesAndStats(Settings.Stats.SerialisedTimesAndStats);
 
-                    // Only the DNF flag changes here; the stored time and statistics are left as
-                    // they were.
+                    // Only the DNF flag changes here; the statistics are recomputed without the solve.
                     archive.DNFs[archive.DNFs.Count - 1] = true;
+                    archive.UpdateStatistics();
 
                     Settings.Stats.SerialisedTimesAndStats = archive.GetSerialisedString();
                 });

@@ -62,8 +62,8 @@ namespace CubeX.Activities
             Done = true;
 
             string[] solution = found.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            // No two-phase solution for an unsolved state: the Fridrich one is used instead.
-            if (solution.Length == 0)
+            // No two-phase solution for an unsolved state, or a longer one: the Fridrich one is used instead.
+            if (solution.Length == 0 || solution.Length > fridrich.Length)
                 solution = fridrich;
 
             // PAT is passed on as given; SolveUI reads a missing one as false too.

@@ -196,7 +196,7 @@ namespace CubeX.Activities
                 StartActivity(new Intent(this, typeof(PreDefinedPatterns))
                     .PutExtra("ToState", Intent.GetStringExtra("ToState"))
                     .PutExtra("FromState", Intent.GetStringExtra("FromState"))
-                    .PutExtra("To", true).PutExtra("GotoCust", true));
+                    .PutExtra("To", true).PutExtra("GotoCust", true).PutExtra("FromSettings", Intent.GetBooleanExtra("FromSettings", false)));
                 Finish();
             }
             else if (!(MainActivity.Greedy && mInterstitialAd != null))
@@ -1009,7 +1009,7 @@ namespace CubeX.Activities
                                catch { }
 
                                //Redirect
-                               StartActivity(new Intent(this, typeof(PreDefinedPatterns)).PutExtra("ToState", Intent.GetStringExtra("ToState")).PutExtra("FromState", Intent.GetStringExtra("FromState")).PutExtra("To", true).PutExtra("GotoCust", true));
+                               StartActivity(new Intent(this, typeof(PreDefinedPatterns)).PutExtra("ToState", Intent.GetStringExtra("ToState")).PutExtra("FromState", Intent.GetStringExtra("FromState")).PutExtra("To", true).PutExtra("GotoCust", true).PutExtra("FromSettings", Intent.GetBooleanExtra("FromSettings", false)));
                            }
                            else
                            {

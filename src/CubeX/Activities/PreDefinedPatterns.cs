@@ -116,7 +116,7 @@ namespace CubeX.Activities
                     return;
                 }
                 dialog.Dismiss();
-                // FromSettings is passed along for ManualInput to hand back (it does not yet).
+                // FromSettings is passed along for ManualInput to hand back.
                 StartActivity(new Intent(this, typeof(ManualInput)).PutExtra("New", true).PutExtra("PatternName", patternName)
                     .PutExtra("ToState", ToState).PutExtra("FromState", FromState).PutExtra("FromSettings", FromSettings));
                 Finish();

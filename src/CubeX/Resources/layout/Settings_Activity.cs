@@ -120,7 +120,7 @@ namespace CubeX.Activities
             SetTypeFace(); SetRipple();
 
             // Set palette label
-            PaletteLabel.Text = Settings.Properties.PaletteNames[Settings.UserPeferences.SelectedPalette];
+            PaletteLabel.Text = Settings.UserPeferences.SelectedPalette == 0 ? Resources.GetString(Resource.String.Default) : Settings.Properties.PaletteNames[Settings.UserPeferences.SelectedPalette];
 
             // Pattern count as a string
             PatternCountLabel.Text = Settings.Properties.PatternCount == 0 ? "None" : Settings.Properties.PatternCount.ToString() + " Saved";
