@@ -131,8 +131,6 @@ namespace Android.App
         public bool IsShowing { get; private set; }
         public bool Cancelable { get; private set; } = true;
         public event EventHandler DismissEvent;
-        public event EventHandler CancelEvent;
-        public event EventHandler ShowEvent;
         IDialogInterfaceOnDismissListener dismissListener;
         public void SetContentView(View v) => Window.SetContentView(v);
         public void SetCancelable(bool b) => Cancelable = b;
@@ -143,7 +141,6 @@ namespace Android.App
             IsShowing = true;
             Device.OpenWindows.Add(this);
             Window.Decor.FireLayout();
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
         protected virtual void BeforeShow() { }
         public virtual void Dismiss()
@@ -156,7 +153,7 @@ namespace Android.App
             DismissEvent?.Invoke(this, EventArgs.Empty);
             dismissListener?.OnDismiss(this);
         }
-        public void Cancel() { CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
+        public void Cancel() => Dismiss();
     }
 
     public class AlertDialog : Dialog

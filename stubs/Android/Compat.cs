@@ -54,3 +54,4 @@ namespace Javax.Crypto { internal static class NamespaceMarker { } }
 namespace Android.Provider { internal static class NamespaceMarker { } }
 namespace Android.Graphics.Pdf { internal static class NamespaceMarker { } }
 namespace Android.Media { internal static class NamespaceMarker { } }
+namespace Android.Views.InputMethods { internal static class NamespaceMarker { } }

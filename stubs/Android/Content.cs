@@ -17,7 +17,6 @@ namespace Android.Content
     {
         public const string ClipboardService = "clipboard";
         public const string VibratorService = "vibrator";
-        public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
         public virtual Res.Resources Resources => Res.Resources.Instance;
         public virtual Res.AssetManager Assets => Res.AssetManager.Instance;
@@ -32,7 +31,6 @@ namespace Android.Content
         {
             ClipboardService => ClipboardManager.Instance,
             VibratorService => new Vibrator(),
-            InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
             LayoutInflaterService => LayoutInflater,
             _ => null
         };

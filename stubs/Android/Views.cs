@@ -115,8 +115,6 @@ namespace Android.Views
         public Drawable Background { get; set; }
         public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
         public Android.Views.Animations.Animation Animation { get; private set; }
-        ViewTreeObserver observer;
-        public ViewTreeObserver ViewTreeObserver => RootView == this ? observer ??= new ViewTreeObserver() : RootView.ViewTreeObserver;
 
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;
@@ -156,12 +154,8 @@ namespace Android.Views
         ViewPropertyAnimator animator;
         /// <summary>As on Android, each view has one animator: a listener set on it stays for later animations.</summary>
         public ViewPropertyAnimator Animate() => animator ??= new ViewPropertyAnimator(this);
-        /// <summary>Animations end at once: the start, then the end listener runs.</summary>
-        public void StartAnimation(Android.Views.Animations.Animation a)
-        {
-            Animation = a;
-            a?.Run();
-        }
+        /// <summary>Animations end at once.</summary>
+        public void StartAnimation(Android.Views.Animations.Animation a) => Animation = a;
 
         public virtual void SetBackgroundColor(Color c) => Background = new ColorDrawable(c);
         public void SetBackgroundResource(int id) => Background = new ColorDrawable(Color.Transparent) { ResourceId = id };
@@ -286,18 +280,6 @@ namespace Android.Views
         }
     }
 
-    public class ViewTreeObserver : Java.Lang.Object
-    {
-        public event EventHandler GlobalLayout;
-        public event EventHandler<PreDrawEventArgs> PreDraw;
-        internal void DispatchGlobalLayout()
-        {
-            GlobalLayout?.Invoke(this, EventArgs.Empty);
-            PreDraw?.Invoke(this, new PreDrawEventArgs());
-        }
-        public class PreDrawEventArgs : EventArgs { }
-    }
-
     public class ViewPropertyAnimator : Java.Lang.Object
     {
         readonly View view;
@@ -340,16 +322,12 @@ namespace Android.Views
         {
             public DecorFrame(Context c) : base(c) { }
             bool pending;
-            internal void FireLayout()
-            {
-                foreach (var c in Children) LayoutEngine.Measure(c, Width, Height);
-                ViewTreeObserver.DispatchGlobalLayout();
-            }
+            internal void FireLayout() { foreach (var c in Children) LayoutEngine.Measure(c, Width, Height); }
             internal void Relayout()
             {
                 if (pending) return;
                 pending = true;
-                Looper.MainLooper.Enqueue(() => { pending = false; foreach (var c in Children) LayoutEngine.Measure(c, Width, Height); ViewTreeObserver.DispatchGlobalLayout(); });
+                Looper.MainLooper.Enqueue(() => { pending = false; FireLayout(); });
             }
         }
         readonly DecorFrame decor;
@@ -493,7 +471,6 @@ namespace Android.Views
             view.LayoutParameters = parent switch
             {
                 Android.Widget.LinearLayout _ => new Android.Widget.LinearLayout.LayoutParams(sw, sh, A("layout_weight") is string w ? float.Parse(w, System.Globalization.CultureInfo.InvariantCulture) : 0),
-                Android.Widget.RelativeLayout _ => new Android.Widget.RelativeLayout.LayoutParams(sw, sh),
                 _ => new Android.Widget.FrameLayout.LayoutParams(sw, sh)
             };
             view.Visibility = A("visibility") switch { "gone" => ViewStates.Gone, "invisible" => ViewStates.Invisible, _ => ViewStates.Visible };
@@ -540,9 +517,3 @@ namespace Android.Views
         public AttributeSet(XElement e) { this.e = e; }
     }
 }
-
-namespace Android.Views.InputMethods
-{
-    public class InputMethodManager : Java.Lang.Object { }
-}
-

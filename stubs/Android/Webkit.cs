@@ -21,11 +21,10 @@ namespace Android.Webkit
         public virtual void OnPageFinished(WebView view, string url) { }
     }
 
+    /// <summary>No JavaScript runs, so the WebView never makes one.</summary>
     public class ConsoleMessage : Java.Lang.Object
     {
-        readonly string message;
-        public ConsoleMessage(string message) { this.message = message; }
-        public string Message() => message;
+        public string Message() => "";
     }
 
     public class WebChromeClient : Java.Lang.Object
@@ -36,7 +35,6 @@ namespace Android.Webkit
 
     public class WebView : ViewGroup
     {
-        public WebView(Context c) : base(c) { }
         public WebView(Context c, IAttributeSet a) : base(c, a) { }
         public WebSettings Settings { get; } = new WebSettings();
         public string Url { get; private set; }

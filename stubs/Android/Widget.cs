@@ -40,7 +40,7 @@ namespace Android.Widget
                 bool changed = text != value;
                 text = value;
                 TextFormattedValue = null;
-                if (changed) { TextChanged?.Invoke(this, new TextChangedEventArgs(value)); AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs()); }
+                if (changed) TextChanged?.Invoke(this, new TextChangedEventArgs(value));
             }
         }
         internal ICharSequence TextFormattedValue;
@@ -60,22 +60,28 @@ namespace Android.Widget
         IInputFilter[] filters;
         public void SetFilters(IInputFilter[] f) => filters = f;
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
         public void SetTextSize(ComplexUnitType unit, float size) => TextSize = TypedValue.ApplyDimension(unit, size, Resources.DisplayMetrics);
         public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
         public void SetTextColor(Color c) => CurrentTextColor = c;
+        /// <summary>With LinkMovementMethod, a finger on a text that holds a link follows its first link when lifted.</summary>
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            var link = MovementMethod is Android.Text.Method.LinkMovementMethod && TextFormattedValue is SpannableString s
+                ? s.Spans.Select(x => x.span).OfType<Android.Text.Style.ClickableSpan>().FirstOrDefault() : null;
+            if (link == null || !Enabled) return base.OnTouchEvent(e);
+            if (e.ActionMasked == MotionEventActions.Up) link.OnClick(this);
+            return true;
+        }
         public override string ToString() => base.ToString() + " \"" + Text + "\"";
     }
 
     public class Button : TextView
     {
-        public Button(Context c) : base(c) { }
         public Button(Context c, IAttributeSet a) : base(c, a) { }
     }
 
     public class EditText : TextView
     {
-        public EditText(Context c) : base(c) { }
         public EditText(Context c, IAttributeSet a) : base(c, a) { }
     }
 
@@ -86,7 +92,6 @@ namespace Android.Widget
             public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
             public bool IsChecked { get; }
         }
-        public CompoundButton(Context c) : base(c) { }
         public CompoundButton(Context c, IAttributeSet a) : base(c, a) { }
         bool isChecked;
         public bool Checked
@@ -101,13 +106,11 @@ namespace Android.Widget
 
     public class CheckBox : CompoundButton
     {
-        public CheckBox(Context c) : base(c) { }
         public CheckBox(Context c, IAttributeSet a) : base(c, a) { }
     }
 
     public class Switch : CompoundButton
     {
-        public Switch(Context c) : base(c) { }
         public Switch(Context c, IAttributeSet a) : base(c, a) { }
     }
 
@@ -133,7 +136,6 @@ namespace Android.Widget
 
     public class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context c) : base(c) { }
         public LinearLayout(Context c, IAttributeSet a) : base(c, a) { }
         public Orientation Orientation { get; set; }
         public new class LayoutParams : MarginLayoutParams
@@ -155,18 +157,8 @@ namespace Android.Widget
         }
     }
 
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context c) : base(c) { }
-        public new class LayoutParams : MarginLayoutParams
-        {
-            public LayoutParams(int w, int h) : base(w, h) { }
-        }
-    }
-
     public class Space : View
     {
-        public Space(Context c) : base(c) { }
         public Space(Context c, IAttributeSet a) : base(c, a) { }
     }
 
@@ -182,7 +174,6 @@ namespace Android.Widget
 
     public class ProgressBar : View
     {
-        public ProgressBar(Context c) : base(c) { }
         public ProgressBar(Context c, IAttributeSet a) : base(c, a) { }
         int progress;
         public virtual int Progress { get => progress; set => progress = Math.Max(0, Math.Min(Max, value)); }
@@ -199,20 +190,8 @@ namespace Android.Widget
             public int Progress { get; }
             public bool FromUser { get; }
         }
-        public class StartTrackingTouchEventArgs : EventArgs { }
-        public class StopTrackingTouchEventArgs : EventArgs { }
-        public interface IOnSeekBarChangeListener
-        {
-            void OnProgressChanged(SeekBar seekBar, int progress, bool fromUser);
-            void OnStartTrackingTouch(SeekBar seekBar);
-            void OnStopTrackingTouch(SeekBar seekBar);
-        }
-        public SeekBar(Context c) : base(c) { }
         public SeekBar(Context c, IAttributeSet a) : base(c, a) { }
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-        public event EventHandler<StartTrackingTouchEventArgs> StartTrackingTouch;
-        public event EventHandler<StopTrackingTouchEventArgs> StopTrackingTouch;
-        IOnSeekBarChangeListener listener;
         public int KeyProgressIncrement { get; set; } = 1;
         public override int Progress { get => base.Progress; set => Change(value, false); }
         void Change(int value, bool fromUser)
@@ -221,18 +200,9 @@ namespace Android.Widget
             base.Progress = value;
             if (base.Progress == old) return;
             ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, base.Progress, fromUser));
-            listener?.OnProgressChanged(this, base.Progress, fromUser);
         }
         /// <summary>A person dragging the thumb to a value.</summary>
-        public void Drag(int value)
-        {
-            if (!Enabled) return;
-            StartTrackingTouch?.Invoke(this, new StartTrackingTouchEventArgs());
-            listener?.OnStartTrackingTouch(this);
-            Change(value, true);
-            StopTrackingTouch?.Invoke(this, new StopTrackingTouchEventArgs());
-            listener?.OnStopTrackingTouch(this);
-        }
+        public void Drag(int value) { if (Enabled) Change(value, true); }
     }
 
     public class Toast : Java.Lang.Object
@@ -261,9 +231,8 @@ namespace Android.Widget
         public IMenu Menu { get; } = new Android.Views.Menu();
         public MenuInflater MenuInflater => new MenuInflater(context);
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
-        public event EventHandler DismissEvent;
         public void Show() { if (!Device.OpenWindows.Contains(this)) Device.OpenWindows.Add(this); }
-        public void Dismiss() { if (Device.OpenWindows.Remove(this)) DismissEvent?.Invoke(this, EventArgs.Empty); }
+        public void Dismiss() => Device.OpenWindows.Remove(this);
         /// <summary>Picks an enabled, visible item, as a person tapping it.</summary>
         public bool Pick(int itemId)
         {
@@ -284,10 +253,8 @@ namespace Android.Widget
         public bool IsShowing => Device.OpenWindows.Contains(this);
         public int AnimationStyle { get; set; }
         public float Elevation { get; set; }
-        public event EventHandler DismissEvent;
-        void Open() { if (!IsShowing) Device.OpenWindows.Add(this); }
-        public void ShowAsDropDown(View anchor, int x, int y) => Open();
-        public void Dismiss() { if (Device.OpenWindows.Remove(this)) DismissEvent?.Invoke(this, EventArgs.Empty); }
+        public void ShowAsDropDown(View anchor, int x, int y) { if (!IsShowing) Device.OpenWindows.Add(this); }
+        public void Dismiss() => Device.OpenWindows.Remove(this);
     }
 
     public abstract class BaseAdapter : Java.Lang.Object
@@ -311,11 +278,7 @@ namespace Android.Widget
     }
 
     /// <summary>Only the type is needed: PaletteListViewAdapter imports it with `using static`.</summary>
-    public class AdapterView : ViewGroup
-    {
-        public AdapterView(Context c) : base(c) { }
-        public override bool PerformClick() => base.PerformClick();
-    }
+    public static class AdapterView { }
 
     public interface IInputFilter { }
     public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
@@ -332,7 +295,6 @@ namespace Android.Text
         public TextChangedEventArgs(IEnumerable<char> text) { Text = text; }
         public IEnumerable<char> Text { get; }
     }
-    public class AfterTextChangedEventArgs : EventArgs { }
 
     public enum JustificationMode { InterWord = 1 }
     public enum SpanTypes { }
