@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using Android.App;
@@ -148,14 +149,15 @@ namespace CubeX.Tests
             OpenTimer();
             HoldAndRelease();
             Device.Looper.RunFor(100);
-            // The clock is the tick counters: set to 99:59.99, the next tick reaches the limit.
-            foreach (var (field, value) in new[] { ("mins", 99), ("secs", 59), ("millis", 990) })
-                typeof(CubeTimer).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Device.Current, value);
+            // The solve clock is put forward to 100 minutes (by the time it has built up), so the next tick reaches the limit.
+            var clock = typeof(CubeTimer).GetField("SolveClock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Device.Current);
+            typeof(Stopwatch).GetField("_elapsed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(clock, 6000 * Stopwatch.Frequency);
             WaitFor(() => TimesCount == 1);
             Idle();
             Assert.Equal(Str(S.tlTimerLimitTitle), Text("bx_title"));
             var saved = SavedTimes;
-            Assert.Equal(("100:00:00", 6000000d, true), (saved.TimeStrings[0], saved.TimeInMillis[0], saved.DNFs[0]));
+            Assert.StartsWith("100:00:", saved.TimeStrings[0]);
+            Assert.Equal((TimesAndStatsArchive.StringToMillis(saved.TimeStrings[0]), true), (saved.TimeInMillis[0], saved.DNFs[0]));
             Tap("mb_Neutral");
             Assert.Equal(Str(S.timerCorrectedLastTime), Device.LastToast);
             Assert.Null(Device.TopWindow);

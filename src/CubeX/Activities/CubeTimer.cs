@@ -33,6 +33,7 @@ namespace CubeX.Activities
     {
         LanvinixCubeTimer TimerMonitor;
         Timer timer;
+        readonly System.Diagnostics.Stopwatch SolveClock = new System.Diagnostics.Stopwatch();
         Typeface tf;
         ProgressBar Progress;
         ImageView LeftPad;
@@ -346,7 +347,7 @@ namespace CubeX.Activities
             TimerMonitor.GuideStateChanged += TimerMonitor_GuideStateChanged;
             TimerMonitor.ThreeFingerWarningOccured += TimerMonitor_ThreeFingerWarningOccured;
 
-            // Each tick stands for 10 ms, and Timer_Elapsed assumes that step.
+            // Each tick, about every 10 ms, refreshes the counters from the solve clock.
             timer = new Timer() { Interval = 10, AutoReset = true };
             timer.Elapsed += Timer_Elapsed;
 
@@ -829,16 +830,16 @@ namespace CubeX.Activities
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread every 10 ms. The solve time is counted from ticks, not read
-        /// from a clock, so each tick adds exactly 10 ms. View updates must go through
+        /// Runs on a thread-pool thread about every 10 ms. The solve time is read from SolveClock,
+        /// so late or merged ticks do not lose time. View updates must go through
         /// RunOnUiThread.
         /// </summary>
         async void Timer_Elapsed(object sender, ElapsedEventArgs e) {
 
-            millis += 10;
+            SyncCountersToClock();
 
-            // Carries into seconds once 100 ticks have built up 1000 ms; millis goes back to 0, so
-            // it always stays a multiple of 10 between 0 and 990.
+            // SyncCountersToClock keeps millis a multiple of 10 between 0 and 990 and secs below
+            // 60, so these carries do not fire.
             if (millis >= 1000) {
                 secs++;
                 millis = 0;
@@ -855,6 +856,7 @@ namespace CubeX.Activities
             if (mins > 99) {
 
                 timer.Stop();
+                SolveClock.Stop();
                 TimerMonitor.StopTimer();
 
                 // Formats as mm:ss:cc with the hundredths taken from millis. 50 ms gives "0" + 5 =
@@ -991,8 +993,8 @@ namespace CubeX.Activities
         }
 
         /// <summary>
-        /// Starts the 10 ms tick timer, which from here on is the only thing that advances the
-        /// counters.
+        /// Starts the solve clock and the 10 ms tick timer, which from here on refreshes the
+        /// counters from that clock.
         /// </summary>
         void TimerMonitor_Started() {
             LeftPad.SetBackgroundResource(Resource.Drawable.touchcontlside);
@@ -1000,7 +1002,15 @@ namespace CubeX.Activities
 
             Progress.Visibility = ViewStates.Invisible;
 
+            SolveClock.Restart();
             timer.Start();
+        }
+
+        private void SyncCountersToClock() {
+            long elapsed = SolveClock.ElapsedMilliseconds;
+            mins = (int)(elapsed / 60000);
+            secs = (int)(elapsed / 1000 % 60);
+            millis = (int)(elapsed % 1000) / 10 * 10;
         }
 
         /// <summary>
@@ -1009,6 +1019,8 @@ namespace CubeX.Activities
         /// reverses each of these.
         /// </summary>
         async void TimerMonitor_Stopped() {
+
+            SolveClock.Stop();
 
             string TimeString =
                 ((mins > 9) ? mins.ToString() : "0" + mins.ToString()) + ":" +
