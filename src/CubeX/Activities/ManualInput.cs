@@ -698,8 +698,8 @@ namespace CubeX.Activities
                 PreviousButton.Alpha = 0.5f;
                 
                  ChangeView.SetImageResource(Resource.Drawable.Book);
-                // This shifts by the full height, while a toggle shifts by half.
-                HolderToAnimate.SetY(HolderToAnimate.GetY() - HolderToAnimate.Height);
+                // This shifts by half the height, the same as a toggle.
+                HolderToAnimate.SetY(HolderToAnimate.GetY() - (HolderToAnimate.Height / 2));
                 mScanFaceCup.SetY(mScanFaceCup.Height + mScanFaceCup.GetY());
             }
 
