@@ -155,7 +155,7 @@ namespace CubeX.Tests
             Assert.Equal("1/" + len, Text("TextProgress"));
             Assert.Equal(100 / len + "%", Text("PercentProgress"));
             Assert.Equal(Apply(state, solution[0]), Map(state));
-            Assert.Contains("cube.twistQueue.add('" + ui.CmMove(solution[0]) + "');", web.Scripts.Skip(scripts));
+            Assert.Contains("cube.setDuration(900);cube.twistQueue.add('" + ui.CmMove(solution[0]) + "');", web.Scripts.Skip(scripts));
             Press("previous");
             Assert.Equal("0/" + len, Text("TextProgress"));
             Assert.Equal(state, Map(state));
@@ -194,6 +194,8 @@ namespace CubeX.Tests
             Assert.Equal(S(Resource.String.Solved), Text("textView6"));
             Assert.Equal(len + "/" + len, Text("TextProgress"));
             Assert.Equal(Solved, Map(state));
+            // The seek bar's jump set the duration to 0; autoplay's move is animated at the chosen speed again.
+            Assert.Equal("cube.setDuration(650);cube.twistQueue.add('" + ui.CmMove(solution[len - 1]) + "');", web.Scripts.Last(s => s.Contains("twistQueue")));
             Assert.Equal(len + " " + S(len == 1 ? Resource.String.rate_title2 : Resource.String.rate_title3) + "!", Text("textView5"));
             Assert.Equal(S(Resource.String.rate_title1) + S(Resource.String.rate_title4) + " ", Text("textView4"));
 

@@ -261,8 +261,8 @@ namespace CubeX.Activities {
             // Posted so it runs after the first layout pass, when the holders have real widths and
             // heights.
             CubeStateHolder.Post(() => ViewTreeObserver_GlobalLayout());
-            // Fills the sticker map from CubeState on a separate thread.
-            new Thread(new ThreadStart(FillsCube)).Start();
+            // Fills the sticker map from CubeState on the UI thread.
+            FillsCube();
             StartBlinkStatusText();
 
             AdManager();
@@ -851,7 +851,7 @@ namespace CubeX.Activities {
             DickMove = Solution[MovesDone];
             // AlgHoldList is offset by one from Solution (see OnCreate), so index MovesDone + 1 is
             // the move at Solution[MovesDone].
-            CubeView.EvaluateJavascript("cube.twistQueue.add('" + CmMove(AlgHoldList[MovesDone + 1].Text) + "');", null);
+            CubeView.EvaluateJavascript("cube.setDuration(" + Settings.UserPeferences.CubeSpeedDuration.ToString() + ");cube.twistQueue.add('" + CmMove(AlgHoldList[MovesDone + 1].Text) + "');", null);
             TextProgress.Text = (++MovesDone).ToString() + "/" + Length.ToString();
             PercentProgress.Text = ((MovesDone * 100) / Length).ToString() + "%";
             // Setting Progress here is not FromUser, so the seek handler does not queue the move a
@@ -877,7 +877,7 @@ namespace CubeX.Activities {
             DickMove = Solution[MovesDone - 1];
             // AlgHoldList[MovesDone] is the last applied move, Solution[MovesDone - 1]. Its
             // inverse is queued.
-            CubeView.EvaluateJavascript("cube.twistQueue.add('" + CmMove(InvertMove(AlgHoldList[MovesDone].Text)) + "');", null);
+            CubeView.EvaluateJavascript("cube.setDuration(" + Settings.UserPeferences.CubeSpeedDuration.ToString() + ");cube.twistQueue.add('" + CmMove(InvertMove(AlgHoldList[MovesDone].Text)) + "');", null);
             Animator.Animate().XBy(SolutionHolder.Width).SetDuration(200).Start();
             TextProgress.Text = (--MovesDone).ToString() + "/" + Length.ToString();
             PercentProgress.Text = ((MovesDone * 100) / Length).ToString() + "%";
