@@ -95,6 +95,14 @@ namespace CubeX
                         }
                     }
                     break;
+                case MotionEventActions.Cancel:
+                    if (GlobalLock && LocalLock)
+                    {
+                        v.StartAnimation(ButtonUpAnimation);
+                        GlobalLock = false;
+                        LocalLock = false;
+                    }
+                    break;
             }
             // Returning true consumes every event, so the view's own click and long-click handling
             // never runs.

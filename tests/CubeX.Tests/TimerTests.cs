@@ -184,6 +184,9 @@ namespace CubeX.Tests
             Assert.Equal(byTime, Times());
             Assert.Equal(new[] { "+2", "OK", "DNF" }, Column("playgroundStats", Id.textView4));
             Assert.Equal(new DateTime(2023, 11, 20).ToString("dd/MM/yy"), Column("playgroundStats", Id.textViewDate)[0]);
+            // A press that the scrolling parent takes over (Cancel) leaves every button working.
+            View<View>("DateSort").DispatchTouch(MotionEventActions.Down);
+            View<View>("DateSort").DispatchTouch(MotionEventActions.Cancel);
             foreach (var (header, order) in new[] { ("TimeSort", byTime.Reverse()), ("DateSort", byDate), ("DateSort", byDate.Reverse()) })
             {
                 Tap(header);
