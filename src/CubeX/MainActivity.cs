@@ -156,9 +156,11 @@ namespace CubeX {
             // A first run gets only the welcome toast and never the poster.
             if(Settings.Properties.FirstRun) {
                 Toast.MakeText(this, "Ahoy, Welcome Aboard!", ToastLength.Short).Show();
-            } else if(new Random(DateTime.Now.Millisecond).Next(0, 10) < 5 && Settings.Stats.SessionCount > 2 && !Settings.Properties.NoAd && IsOnline()) {
+            } else if(new Random(DateTime.Now.Millisecond).Next(0, 10) < 5 && Settings.Stats.SessionCount > 2 && !Settings.Properties.NoAd && await Task.Run(() => IsOnline())) {
                 string[] Otw = new string[3];
-                await Task.Run(() => Otw = new WebClient().DownloadString("https://drive.google.com/uc?export=download&id=POSTER_CONFIG_FILE_ID").Split(System.Environment.NewLine, StringSplitOptions.None));
+                try {
+                    await Task.Run(() => Otw = new WebClient().DownloadString("https://drive.google.com/uc?export=download&id=POSTER_CONFIG_FILE_ID").Split(System.Environment.NewLine, StringSplitOptions.None));
+                } catch { return; }
                 if(Otw[0].Trim() == "yes") {
                     Intent intent = new Intent(this, typeof(PosterViewer));
                     intent.PutExtra("GotoUrl", Otw[1].Trim());
