@@ -564,9 +564,13 @@ namespace CubeX
             //flexible layout code
             var FlexLayoutView = (FindViewById(Resource.Id.greenRow1));
             var mainFacePattern = (FindViewById(Resource.Id.BelowBack));
-            // Blocks until both views report a size. Layout runs on this same thread.
-            while (mainFacePattern.Width == 0 || FlexLayoutView.Height == 0)
-            { }
+            // Layout runs on this same thread, so until both views report a size this is posted
+            // again for a later pass.
+            if (mainFacePattern.Width == 0 || FlexLayoutView.Height == 0)
+            {
+                mainFacePattern.Post(ViewTreeObserver_GlobalLayout);
+                return;
+            }
             // Row width is twice (3 row heights + 2 widths of the side strip + 8). Example: height
             // 40 and width 10 give (120 + 20 + 8) * 2 = 296 px.
             FindViewById(Resource.Id.greenRow1).LayoutParameters.Width = (FlexLayoutView.Height * 3 + mainFacePattern.Width * 2 + 8) * 2;
