@@ -3088,21 +3088,22 @@ namespace CubeX.Activities
 					Ayshu.SetProgressStyle(ProgressDialogStyle.Spinner);
 					Ayshu.Indeterminate = true;
 					Ayshu.Show();
-					FridrichSolver Solver = new FridrichSolver(new string(CubeState));
+					string Scanned = new string(CubeState);
+					FridrichSolver Solver = new FridrichSolver(Scanned);
 					Task.Factory.StartNew(delegate {
 						Solver.Solve();
 						if (!Solver.IsSolved)
 						{
 							RunOnUiThread(() => Ayshu.SetMessage("Invalid State. Attemting to Correct.."));
 							// Only if the scan as read fails does it try face orientations. On
-							// success, CubeState is replaced with the reoriented string so later
+							// success, the reoriented string replaces the scanned one so later
 							// steps use it.
-							string q = CorrectRotation(new string(CubeState));
+							string q = CorrectRotation(Scanned);
 							if (q != null)
 							{
 								Solver = new FridrichSolver(q);
 								Solver.Solve();
-								CubeState = q.ToCharArray();
+								Scanned = q;
 							}
 						}
 					}).ContinueWith((Task task) => {
@@ -3110,6 +3111,7 @@ namespace CubeX.Activities
 						RunOnUiThread(() => {
 							if (Solver.IsSolved)
 							{
+								CubeState = Scanned.ToCharArray();
 								try
 								{
 									((Vibrator)GetSystemService(VibratorService)).Vibrate(100);
