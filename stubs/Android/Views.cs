@@ -71,6 +71,9 @@ namespace Android.Views
         public Context Context { get; }
         public int Id { get; set; } = -1;
         public Java.Lang.Object Tag { get; set; }
+        readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object>();
+        public void SetTag(int key, Java.Lang.Object tag) => keyedTags[key] = tag;
+        public Java.Lang.Object GetTag(int key) => keyedTags.GetValueOrDefault(key);
         public string ContentDescription { get; set; }
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;

@@ -30,14 +30,15 @@ namespace CubeX.Resources.layout
 
         Activity activity;
         /// <summary>
-        /// Shared across instances so that any row's tap can clear every checkbox created so far
-        /// and leave just one checked.
+        /// Shared across instances so that any row's tap can clear every checkbox created by the
+        /// current adapter and leave just one checked.
         /// </summary>
         public static List<CheckBox> chks = new List<CheckBox>();
 
         public PaletteListViewAdapter(Activity activity)
         {
             this.activity = activity;
+            chks.Clear();
         }
 
         public override int Count => Settings.Properties.PaletteCount;
@@ -66,6 +67,7 @@ namespace CubeX.Resources.layout
             }
 
             var box = convertView.FindViewById<LinearLayout>(Resource.Id.PaletteContain);
+            convertView.SetTag(Resource.Id.PaletteContain, Position);
 
             // An empty state set matches every state, so the ripple always uses this one color.
             // The cast throws when the background is not a RippleDrawable, and the catch then
@@ -124,6 +126,9 @@ namespace CubeX.Resources.layout
 
             box.LongClick += delegate (object sender, View.LongClickEventArgs e)
             {
+
+                if ((int)convertView.GetTag(Resource.Id.PaletteContain) != Position)
+                    return;
 
                 // Palette 0 is protected and has no rename/delete dialog.
                 if (Position == 0)
@@ -282,9 +287,9 @@ namespace CubeX.Resources.layout
                 }
             };
 
-            // Each GetView call appends the checkbox. A recycled row's checkbox can appear in the
-            // list more than once, which is harmless for the uncheck loop.
-            chks.Add(check);
+            // Each checkbox is added once. A recycled row's checkbox is not added again.
+            if (!chks.Contains(check))
+                chks.Add(check);
 
             var itemname = convertView.FindViewById<TextView>(Resource.Id.Rowtext);
             itemname.Text = Settings.Properties.PaletteNames[Position];
