@@ -302,7 +302,7 @@ namespace CubeX.Resources.layout
 			// Posted so that the sizing runs after the first layout pass, when the views have real
 			// widths and heights.
 			CubeStateHolder.Post(() => ViewTreeObserver_GlobalLayout());
-			new System.Threading.Thread(FillsCube).Start();
+			FillsCube();
 			StartBlinkStatusText();
 			AdManager();
 			Settings.Stats.SolveCount++;
