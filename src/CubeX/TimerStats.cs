@@ -69,6 +69,7 @@ namespace CubeX
             };
             StatsButton.Click += delegate
             {
+                if (stats == null) return;
                 // The statistics dialog is never built when there are no solves, so Best, Worst
                 // and the other values are not formatted for an empty archive.
                 if (stats.TotalSolves == 0)
@@ -160,8 +161,7 @@ namespace CubeX
             };
 
             // The stats are parsed off the UI thread, while the handlers above are attached first.
-            // Until this completes, stats is null, so a tap on the stats button before then would
-            // dereference null.
+            // Until this completes, stats is null, and the handlers ignore taps until then.
             await Task.Run(() =>
             {
                 stats = TimesAndStatsArchive.GetTimesAndStats(Stats.SerialisedTimesAndStats);
@@ -206,6 +206,7 @@ namespace CubeX
             // ex: SortBy = sort by date 
             //     asc Order: sort in log file from earlier to latest, desc: from latest to earlier
 
+            if (stats == null) return;
             PlayGround.RemoveAllViews();
             
             switch (SortBy)
