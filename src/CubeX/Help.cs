@@ -329,7 +329,7 @@ namespace CubeX
                     // Ignores taps while a slide is still running, presumably as reported by
                     // AnimWatcher. Otherwise two quick taps could stack offsets and leave the
                     // pages misaligned with Ticker.
-                    if (SlideAnimWatcher.Crap) return;
+                    if (SlideAnimWatcher.Animating) return;
 
                     // Ticker is the zero-based page index, 0 to 2. Next moves the strip left by
                     // one page. On the last page, Next dismisses the dialog instead.
@@ -359,7 +359,7 @@ namespace CubeX
 
                 Butt1.Click += (a, b) =>
                 {
-                    if (SlideAnimWatcher.Crap) return;
+                    if (SlideAnimWatcher.Animating) return;
 
                     if (Ticker == 2)
                     {

@@ -21,21 +21,21 @@ namespace CubeX
     {
         public class AnimWatcher : Java.Lang.Object, Animator.IAnimatorListener
         {
-            public bool Crap;
+            public bool Animating;
 
             public AnimWatcher()
             {
-                Crap = false;
+                Animating = false;
             }
 
             public void OnAnimationEnd(Animator animation)
             {
-                Crap = false;
+                Animating = false;
             }
 
             public void OnAnimationStart(Animator animation)
             {
-                Crap = true;
+                Animating = true;
             }
 
             public void OnAnimationCancel(Animator animation) { }

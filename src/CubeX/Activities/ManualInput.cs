@@ -380,8 +380,8 @@ namespace CubeX.Activities
         //=========================================== Click events =============================================
         private async void ChangeView_Click(object sender, EventArgs e)
         {
-            // Taps are ignored while either watcher's Crap flag is set.
-            if (ViewChangeWatcher.Crap || CubeHolderWatcher.Crap) return;
+            // Taps are ignored while either watcher's Animating flag is set.
+            if (ViewChangeWatcher.Animating || CubeHolderWatcher.Animating) return;
 
             // The button is disabled for the 150 ms swap, so rapid taps cannot toggle the view
             // twice.
@@ -503,7 +503,7 @@ namespace CubeX.Activities
             Butt2.Click += (a, b) =>
             {
                 // Taps during a slide are dropped, so page and the holder's offset stay in step.
-                if (IntroWatcher.Crap)
+                if (IntroWatcher.Animating)
                     return;
 
                 if (page == 0)
@@ -539,7 +539,7 @@ namespace CubeX.Activities
 
             Butt1.Click += (a, b) =>
             {
-                if (IntroWatcher.Crap)
+                if (IntroWatcher.Animating)
                     return;
 
                 // The back button is only visible on pages 1 and 2, so page 0 needs no case.
@@ -573,8 +573,8 @@ namespace CubeX.Activities
 
         private void NextClick()
         {
-            // Paging is ignored while the cube holder's watcher has its Crap flag set.
-            if (CubeHolderWatcher.Crap)
+            // Paging is ignored while the cube holder's watcher has its Animating flag set.
+            if (CubeHolderWatcher.Animating)
                 return;
 
             // NextButton is disabled at 5, so FacePosition stays within 0 to 5.
@@ -608,7 +608,7 @@ namespace CubeX.Activities
 
         private void PreviousClick()
         {
-            if (CubeHolderWatcher.Crap)
+            if (CubeHolderWatcher.Animating)
                 return;
 
             // PreviousButton is disabled at 0, so this never goes below 0.

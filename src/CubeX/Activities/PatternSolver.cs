@@ -313,7 +313,7 @@ namespace CubeX.Activities
         /// </summary>
         async void SwapButtonClick(object sender, EventArgs e)
         {
-            if (SwapWatcher.Crap)
+            if (SwapWatcher.Animating)
                 return;
             string temp = FromState;
             FromState = ToState;

@@ -365,9 +365,9 @@ namespace CubeX.Activities {
                 HolderToAnimate.RequestLayout();
             });
             Butt2.Click += (a, b) => {
-                // While the AnimWatcher's Crap flag is set, taps are ignored, so a slide cannot
+                // While the AnimWatcher's Animating flag is set, taps are ignored, so a slide cannot
                 // start on top of one already running.
-                if (SolveUiAnimWatcher.Crap)
+                if (SolveUiAnimWatcher.Animating)
                     return;
                 // Step runs from 0 to 2. Step 0 reveals Back, step 1 relabels Next as OK, and step
                 // 2 records that the tutorial was seen and closes the dialog.
@@ -393,7 +393,7 @@ namespace CubeX.Activities {
             // Back mirrors Next: it slides one page to the right, restores the labels, and hides
             // itself again on the first page.
             Butt1.Click += (a, b) => {
-                if (SolveUiAnimWatcher.Crap)
+                if (SolveUiAnimWatcher.Animating)
                     return;
                 if (Step == 2) {
                     Butt2.Text = Resources.GetString(Resource.String.Next);
@@ -826,11 +826,11 @@ namespace CubeX.Activities {
         }
 
         /// <summary>
-        /// Applies the next move. If the AnimWatcher's Crap flag is set, the tap is ignored, so a
+        /// Applies the next move. If the AnimWatcher's Animating flag is set, the tap is ignored, so a
         /// new move never starts during the strip slide.
         /// </summary>
         private void NextButton_Click() {
-            if (AlgHolderWatcher.Crap)
+            if (AlgHolderWatcher.Animating)
                 return;
             if (!PreviousMoveButton.Enabled) {
                 PreviousMoveButton.Enabled = true;
@@ -861,7 +861,7 @@ namespace CubeX.Activities {
         }
 
         private void Previous_Click() {
-            if (AlgHolderWatcher.Crap)
+            if (AlgHolderWatcher.Animating)
                 return;
             if (!NextMoveButton.Enabled) {
                 NextMoveButton.Enabled = true;
