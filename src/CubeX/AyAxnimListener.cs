@@ -23,7 +23,7 @@ namespace CubeX
         /// <summary>
         /// Set once the finger leaves the bounds; the next Up then clears it and skips the action.
         /// </summary>
-        private bool Crap = false;
+        private bool Cancelled = false;
         private Context mContext;
         private View view1, view2;
 
@@ -46,17 +46,17 @@ namespace CubeX
                     rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
                     break;
                 case MotionEventActions.Up:
-                    if (!Crap)
+                    if (!Cancelled)
                     {
                         view1.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.fab_hideanim));
                         view2.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.fab_hideanim));
                         OnPress();
                     }
                     else
-                        Crap = false;
+                        Cancelled = false;
                     break;
                 case MotionEventActions.Move:
-                    if (!Crap)
+                    if (!Cancelled)
                     {
                         // GetX/GetY are relative to the view, so adding Left/Top puts the point in
                         // the parent's coordinates, the same as rect.
@@ -64,7 +64,7 @@ namespace CubeX
                         {
                             view1.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.fab_hideanim));
                             view2.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.fab_hideanim));
-                            Crap = true;
+                            Cancelled = true;
                         }
                     }
                     break;

@@ -114,7 +114,7 @@ namespace CubeX
             Context mContext = null;
             static private Rect rect;
             private readonly Action OnPress;
-            private bool crap = false;
+            private bool cancelled = false;
 
             public Listen(Context C, Action OnPress)
             {
@@ -131,19 +131,19 @@ namespace CubeX
                         rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        if (!crap)
+                        if (!cancelled)
                         {
                             v.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.CardViewSpotifyUp));
                             OnPress();
                         }
                         else
-                            crap = false;
+                            cancelled = false;
                         break;
                     case MotionEventActions.Move:
-                        if (!crap && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
+                        if (!cancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
                         {
                             v.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.CardViewSpotifyUp));
-                            crap = true;
+                            cancelled = true;
                         }
                         break;
                 }

@@ -60,16 +60,16 @@ namespace CubeX
         /// </summary>
         private char[] CubeState = "ssssgssssssssossssssssbssssssssrssssssssysssssssswssss".ToCharArray();
         /// <summary>
-        /// Crap is set while a result dialog is open, so repeated taps cannot stack dialogs. T is
+        /// DialogOpen is set while a result dialog is open, so repeated taps cannot stack dialogs. T is
         /// true while the facelet view is shown. ToPattern, FromPattern and NewPattern come from
         /// the intent extras and choose where a finished state is sent.
         /// </summary>
-        private bool Filled, Crap, ToPattern, FromPattern, T, NewPattern;
+        private bool Filled, DialogOpen, ToPattern, FromPattern, T, NewPattern;
         /// <summary>
         /// Static and shared by every instance. It is true while a holder animation is running, and
         /// tap handlers that start animations return early while it is set.
         /// </summary>
-        public static bool IntroCrap = false;
+        public static bool IntroAnimating = false;
         /// <summary>
         /// Counts failed solve attempts in this activity, so the warning text adds more hints after
         /// the second failure.
@@ -79,7 +79,7 @@ namespace CubeX
         /// Shared by all instances of the touch listeners. Each flag records that the finger left
         /// its button, so the next Up is swallowed instead of firing a click.
         /// </summary>
-        private static bool crapNext, crapPrevious, crapSolve;
+        private static bool NextCancelled, PreviousCancelled, SolveCancelled;
 
         /// <summary>
         /// In the pattern flows, Back must return to the calling screen with its states handed
@@ -138,7 +138,7 @@ namespace CubeX
             HighLighter = FindViewById<View>(Resource.Id.highlightSelected);
 
             HolderToAnimate = FindViewById<LinearLayout>(Resource.Id.Honeyholder);
-            // The listener raises IntroCrap for the length of every holder animation, including
+            // The listener raises IntroAnimating for the length of every holder animation, including
             // the view-switch slide.
             HolderToAnimate.Animate().SetListener(new ListenIntro());
 
@@ -288,7 +288,7 @@ namespace CubeX
         /// </summary>
         private void ChangeView_Click(object sender, EventArgs e)
         {
-            if (IntroCrap)
+            if (IntroAnimating)
                 return; // Haven't animated the ManualIP Intro Yet
 
             // This is an assignment, not a comparison: T is toggled first, and its new value
@@ -378,7 +378,7 @@ namespace CubeX
             Butt2.SetTypeface(TF, TypefaceStyle.Bold);
 
             LinearLayout HolderToAnimate = view.FindViewById<LinearLayout>(Resource.Id.Honeyholder);
-            // Shares the static IntroCrap guard, so a tap during a page slide is ignored instead
+            // Shares the static IntroAnimating guard, so a tap during a page slide is ignored instead
             // of moving the holder twice.
             HolderToAnimate.Animate().SetListener(new ManualInput.ListenIntro());
 
@@ -399,10 +399,10 @@ namespace CubeX
 
             Butt2.Click += (a, b) =>
             {
-                if (IntroCrap)
+                if (IntroAnimating)
                     return; // Haven't animated the ManualIP Intro Yet
 
-                IntroCrap = true;
+                IntroAnimating = true;
 
                 if (i == 0)
                 {
@@ -430,16 +430,16 @@ namespace CubeX
                     
                     // The dismiss step runs no animation, so the guard raised above has to be
                     // cleared here by hand.
-                    IntroCrap = false;
+                    IntroAnimating = false;
                 }
             };
 
             Butt1.Click += (a, b) =>
             {
-                if (IntroCrap)
+                if (IntroAnimating)
                     return; // Haven't animated the ManualIP Intro Yet
 
-                IntroCrap = true;
+                IntroAnimating = true;
 
                 if (i == 2)
                 {
@@ -459,7 +459,7 @@ namespace CubeX
 
             // Clears any guard left set by the main holder's animations, so the first tutorial tap
             // is accepted.
-            IntroCrap = false;
+            IntroAnimating = false;
 
             if (!IsFinishing)
                 build.Show();
@@ -725,9 +725,9 @@ namespace CubeX
             // a solved state is a legitimate input.
             if (new string(CubeState).SequenceEqual(CubeXdotNET.Constants.SolvedCube) && !OnceToApplyPattern && !NewPattern)
             {
-                if (Crap)
+                if (DialogOpen)
                     return;
-                Crap = true;
+                DialogOpen = true;
 
                 View view = LayoutInflater.Inflate(Resource.Layout._4x4CongoLayout, null);
                 AlertDialog.Builder Building = new AlertDialog.Builder(this);
@@ -761,7 +761,7 @@ namespace CubeX
                     // Restarts the activity empty, so the user can enter a new cube.
                     Finish();
                     StartActivity(typeof(ManualInput));
-                    Crap = false;
+                    DialogOpen = false;
                 };
 
                 if (!IsFinishing)
@@ -883,9 +883,9 @@ namespace CubeX
                         }
                         else
                         {
-                            if (Crap)
+                            if (DialogOpen)
                                 return;
-                            Crap = true;
+                            DialogOpen = true;
 
                             // Each failure raises the count. A second or third failure adds the
                             // note about fixed centers, and a fourth or later failure adds the
@@ -924,7 +924,7 @@ namespace CubeX
                             {
                                 // The guard is cleared before dismissing, so the next Solve tap
                                 // can show a dialog again.
-                                Crap = false;
+                                DialogOpen = false;
                                 if (!IsFinishing)
                                     build.Dismiss();
                             };
@@ -3487,21 +3487,21 @@ namespace CubeX
                         rect = new Android.Graphics.Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        if (!crapNext)
+                        if (!NextCancelled)
                         {
                             ((ManualInput)mContext).NextButton.StartAnimation(
                                AnimationUtils.LoadAnimation(mContext, Resource.Animation.antipress));
                             ((ManualInput)mContext).Next_Click();
                         }
                         else
-                            crapNext = false;
+                            NextCancelled = false;
                         break;
                     case MotionEventActions.Move:
-                        if(!crapNext && !rect.Contains(v.Left + (int)e.GetX(),v.Top + (int)e.GetY()))
+                        if(!NextCancelled && !rect.Contains(v.Left + (int)e.GetX(),v.Top + (int)e.GetY()))
                         {
                             ((ManualInput)mContext).NextButton.StartAnimation(
                                AnimationUtils.LoadAnimation(mContext, Resource.Animation.antipress));
-                            crapNext = true;
+                            NextCancelled = true;
                         }
                         break;
                 }
@@ -3532,21 +3532,21 @@ namespace CubeX
                         rect = new Android.Graphics.Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        if (!crapPrevious)
+                        if (!PreviousCancelled)
                         {
                             ((ManualInput)mContext).PreviousButton.StartAnimation(
                                AnimationUtils.LoadAnimation(mContext, Resource.Animation.antipress));
                             ((ManualInput)mContext).Previous_Click();
                         }
                         else
-                            crapPrevious = false;
+                            PreviousCancelled = false;
                         break;
                     case MotionEventActions.Move:
-                        if (!crapPrevious && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
+                        if (!PreviousCancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
                         {
                             ((ManualInput)mContext).PreviousButton.StartAnimation(
                                AnimationUtils.LoadAnimation(mContext, Resource.Animation.antipress));
-                            crapPrevious = true;
+                            PreviousCancelled = true;
                         }
                         break;
                 }
@@ -3575,21 +3575,21 @@ namespace CubeX
                         rect = new Android.Graphics.Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        if (!crapSolve)
+                        if (!SolveCancelled)
                         {
                             ((ManualInput)mContext).SolveButton.StartAnimation(
                                AnimationUtils.LoadAnimation(mContext, Resource.Animation.antipress));
                             ((ManualInput)mContext).SolveButton_Click();
                         }
                         else
-                            crapSolve = false;
+                            SolveCancelled = false;
                         break;
                     case MotionEventActions.Move:
-                        if (!crapSolve && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
+                        if (!SolveCancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
                         {
                             ((ManualInput)mContext).SolveButton.StartAnimation(
                                AnimationUtils.LoadAnimation(mContext, Resource.Animation.antipress));
-                            crapSolve = true;
+                            SolveCancelled = true;
                         }
                         break;
                 }
@@ -3598,19 +3598,19 @@ namespace CubeX
         }
 
         /// <summary>
-        /// Sets IntroCrap for the length of an animation, so taps that would start a second
+        /// Sets IntroAnimating for the length of an animation, so taps that would start a second
         /// animation are ignored. Cancel does not clear it.
         /// </summary>
         private class ListenIntro : Java.Lang.Object, Animator.IAnimatorListener
         {
             public void OnAnimationEnd(Animator animation)
             {
-                IntroCrap = false;
+                IntroAnimating = false;
             }
 
             public void OnAnimationStart(Animator animation)
             {
-                IntroCrap = true;
+                IntroAnimating = true;
             }
 
             public void OnAnimationCancel(Animator animation)

@@ -159,9 +159,9 @@ namespace CubeX
         string ToState = "ssssgssssssssossssssssbssssssssrssssssssysssssssswssss";
         /// <summary>
         /// This is set while the "cannot solve" dialog is open and cleared when it is dismissed. It
-        /// is a separate field from the Crap field inside AyAnimListener.
+        /// is a separate field from the Cancelled field inside AyAnimListener.
         /// </summary>
-        private bool Crap;
+        private bool DialogOpen;
 
         /// <summary>
         /// This touch handler gives the buttons a press animation and fires the action on release.
@@ -181,7 +181,7 @@ namespace CubeX
             /// This is true once the current gesture has left the view. The next Up then only
             /// resets it and does not run OnPress.
             /// </summary>
-            bool Crap = false;
+            bool Cancelled = false;
             public AyAnimListener(PatternSolver C, Action A)
             {
                 mContext = C;
@@ -199,18 +199,18 @@ namespace CubeX
                         break;
 
                     case MotionEventActions.Up:
-                        if (!Crap)
+                        if (!Cancelled)
                         {
                             v.StartAnimation(AnimationUtils.LoadAnimation(mContext, Resource.Animation.ALittleTolerance));
                             ((TextView)v).SetTextColor(Color.White);
                             OnPress();
                         }
                         else
-                            Crap = false;
+                            Cancelled = false;
                         break;
 
                     case MotionEventActions.Move:
-                        if (!Crap)
+                        if (!Cancelled)
                         {
                             // GetX and GetY are relative to the view. Adding Left and Top puts the
                             // point in the parent's coordinates, which are the same coordinates
@@ -219,7 +219,7 @@ namespace CubeX
                             {
                                 v.StartAnimation(AnimationUtils.LoadAnimation(mContext, Resource.Animation.ALittleTolerance));
                                 ((TextView)v).SetTextColor(Color.White);
-                                Crap = true;
+                                Cancelled = true;
                             }
                         }
                         break;
@@ -381,23 +381,23 @@ namespace CubeX
                     // This flag keeps repeated taps from stacking several copies of the dialog. It
                     // is cleared only by the dialog's DismissEvent, so every path that closes the
                     // dialog must go through Dismiss.
-                    if (Crap)
+                    if (DialogOpen)
                         return;
-                    Crap = true;
-                    View ThisViewIsCrap = LayoutInflater.Inflate(Resource.Layout.SCRAP, null);
+                    DialogOpen = true;
+                    View DialogView = LayoutInflater.Inflate(Resource.Layout.SCRAP, null);
 
                     var builder = new AlertDialog.Builder(this);
-                    builder.SetView(ThisViewIsCrap);
+                    builder.SetView(DialogView);
                     var build = builder.Create();
                     build.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
 
-                    TextView faq = ThisViewIsCrap.FindViewById<TextView>(Resource.Id.CRAP);
+                    TextView faq = DialogView.FindViewById<TextView>(Resource.Id.CRAP);
                     faq.SetTextSize(Android.Util.ComplexUnitType.Sp, 20);
                     faq.SetTypeface(tf, TypefaceStyle.Bold);
-                    TextView Q = ThisViewIsCrap.FindViewById<TextView>(Resource.Id.Q);
+                    TextView Q = DialogView.FindViewById<TextView>(Resource.Id.Q);
                     Q.SetTextSize(Android.Util.ComplexUnitType.Sp, 14);
                     Q.SetTypeface(tf, TypefaceStyle.Bold);
-                    TextView Okay = ThisViewIsCrap.FindViewById<TextView>(Resource.Id.Okay);
+                    TextView Okay = DialogView.FindViewById<TextView>(Resource.Id.Okay);
                     try
                     {
                         // The button's background may not be a RippleDrawable. In that case the
@@ -419,7 +419,7 @@ namespace CubeX
                     };
                     build.DismissEvent += delegate
                     {
-                        Crap = false;
+                        DialogOpen = false;
                     };
                     if (!IsFinishing)
                         build.Show();

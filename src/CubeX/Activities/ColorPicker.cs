@@ -144,7 +144,7 @@ namespace CubeX.Activities
             Context mContext;
             static Rect rect;
             readonly Action OnPress;
-            bool crap;
+            bool cancelled;
             public Listen(Context C, Action OnPress)
             {
                 mContext = C;
@@ -159,22 +159,22 @@ namespace CubeX.Activities
                         rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        if (!crap)
+                        if (!cancelled)
                         {
                             v.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.MouseScale));
                             OnPress();
                         }
                         else
                         {
-                            crap = false;
+                            cancelled = false;
                         }
                         break;
                     case MotionEventActions.Move:
-                        if (!crap)
+                        if (!cancelled)
                             if (!rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
                             {
                                 v.StartAnimation(AnimationUtils.LoadAnimation(mContext.ApplicationContext, Resource.Animation.MouseScale));
-                                crap = true;
+                                cancelled = true;
                             }
                         break;
                 }

@@ -168,7 +168,7 @@ namespace CubeX.Activities
         //Other
         private char[] CubeState;
         private bool Filled;
-        private bool Crap;
+        private bool DialogOpen;
         private bool ToPattern;
         private bool FromPattern;
         private bool OnOpenCubeView;
@@ -176,7 +176,7 @@ namespace CubeX.Activities
         private int fcount;
         private int FacePosition;
         protected InterstitialAd mInterstitialAd;
-        private static bool crapSolve;
+        private static bool SolveCancelled;
 
         //onbackpressed
         public override void OnBackPressed()
@@ -487,17 +487,17 @@ namespace CubeX.Activities
             Butt2.SetTextSize(Android.Util.ComplexUnitType.Sp, 13);
             Butt2.SetTypeface(SansationRegular, TypefaceStyle.Bold);
 
-            var YoloHolderToAnimate = IntroView.FindViewById<LinearLayout>(Resource.Id.HolderToAnimate);
+            var IntroHolder = IntroView.FindViewById<LinearLayout>(Resource.Id.HolderToAnimate);
 
             AnimWatcher IntroWatcher = new AnimWatcher();
-            YoloHolderToAnimate.Animate().SetListener(IntroWatcher);
+            IntroHolder.Animate().SetListener(IntroWatcher);
 
             // The page width is read after layout. The holder is then widened to three pages. For
             // example, 600 px pages give 1800 px.
             IntroView.FindViewById<LinearLayout>(Resource.Id.HolderToAnimate).Post(() => {
-                width = YoloHolderToAnimate.Width;
-                YoloHolderToAnimate.LayoutParameters.Width = width * 3;
-                YoloHolderToAnimate.RequestLayout();
+                width = IntroHolder.Width;
+                IntroHolder.LayoutParameters.Width = width * 3;
+                IntroHolder.RequestLayout();
             });
 
             Butt2.Click += (a, b) =>
@@ -512,7 +512,7 @@ namespace CubeX.Activities
                     // Going forward from page 0 reveals the back button, which is hidden on the
                     // first page.
                     Butt1.Visibility = ViewStates.Visible;
-                    YoloHolderToAnimate.Animate().XBy(-width).SetDuration(350).Start();
+                    IntroHolder.Animate().XBy(-width).SetDuration(350).Start();
                     Tip.Text = "2/3";
                     page++;
                     return;
@@ -520,7 +520,7 @@ namespace CubeX.Activities
 
                 if (page == 1)
                 {
-                    YoloHolderToAnimate.Animate().XBy(-width).SetDuration(350).Start();
+                    IntroHolder.Animate().XBy(-width).SetDuration(350).Start();
                     Butt2.Text = Resources.GetString(Resource.String.done);
                     Tip.Text = "3/3";
                     page++;
@@ -547,7 +547,7 @@ namespace CubeX.Activities
                 {
                     Butt2.Text = Resources.GetString(Resource.String.next);
                     Tip.Text = "2/3";
-                    YoloHolderToAnimate.Animate().XBy(width).SetDuration(350).Start();
+                    IntroHolder.Animate().XBy(width).SetDuration(350).Start();
                     page--;
                     return;
                 }
@@ -556,7 +556,7 @@ namespace CubeX.Activities
                 {
                     Tip.Text = "1/3";
                     Butt1.Visibility = ViewStates.Gone;
-                    YoloHolderToAnimate.Animate().XBy(width).SetDuration(350).Start();
+                    IntroHolder.Animate().XBy(width).SetDuration(350).Start();
                     page--;
                     return;
                 }
@@ -655,18 +655,18 @@ namespace CubeX.Activities
             int buffGreen = (Math.Min(GreenFace.Width, GreenFace.Height * 2)) - 5;
             // One LayoutParams object is shared by all six faces, so they always get identical
             // sizes.
-            var Lpic = new LinearLayout.LayoutParams(buffGreen, buffGreen);
+            var FaceParams = new LinearLayout.LayoutParams(buffGreen, buffGreen);
 
-            FindViewById<LinearLayout>(Resource.Id.GreenFace).LayoutParameters  = Lpic;
-            FindViewById<LinearLayout>(Resource.Id.OrangeFace).LayoutParameters = Lpic;
-            FindViewById<LinearLayout>(Resource.Id.BlueFace).LayoutParameters   = Lpic;
-            FindViewById<LinearLayout>(Resource.Id.RedFace).LayoutParameters    = Lpic;
-            FindViewById<LinearLayout>(Resource.Id.YellowFace).LayoutParameters = Lpic;
-            FindViewById<LinearLayout>(Resource.Id.WhiteFace).LayoutParameters  = Lpic;
+            FindViewById<LinearLayout>(Resource.Id.GreenFace).LayoutParameters  = FaceParams;
+            FindViewById<LinearLayout>(Resource.Id.OrangeFace).LayoutParameters = FaceParams;
+            FindViewById<LinearLayout>(Resource.Id.BlueFace).LayoutParameters   = FaceParams;
+            FindViewById<LinearLayout>(Resource.Id.RedFace).LayoutParameters    = FaceParams;
+            FindViewById<LinearLayout>(Resource.Id.YellowFace).LayoutParameters = FaceParams;
+            FindViewById<LinearLayout>(Resource.Id.WhiteFace).LayoutParameters  = FaceParams;
 
             CubeHolder.RequestLayout();
 
-            LinearLayout Cute = FindViewById<LinearLayout>(Resource.Id.CubeNet);
+            LinearLayout CubeNet = FindViewById<LinearLayout>(Resource.Id.CubeNet);
 
             // This is the starting sticker size for the net. For example, a 900 px wide, 300 px
             // high face gives 900 / 9 = 100.
@@ -674,16 +674,16 @@ namespace CubeX.Activities
             // The size shrinks until 12 stickers plus 2 px fit in twice the net height, and 9
             // stickers plus 2 px fit in its width. For example, an 800x500 net takes 100 down to
             // 83, since 12*83+2 = 998 <= 1000.
-            while (((buffNet * 12) + 2 > Cute.Height * 2 || (buffNet * 9) + 2 > Cute.Width)) { --buffNet; }
-            var Lfac = new LinearLayout.LayoutParams(buffNet * 3, buffNet * 3);
-            FindViewById(Resource.Id.GreenFacelet).LayoutParameters  = Lfac;
+            while (((buffNet * 12) + 2 > CubeNet.Height * 2 || (buffNet * 9) + 2 > CubeNet.Width)) { --buffNet; }
+            var FaceletParams = new LinearLayout.LayoutParams(buffNet * 3, buffNet * 3);
+            FindViewById(Resource.Id.GreenFacelet).LayoutParameters  = FaceletParams;
             // The orange row is three faces wide (9 stickers), while the other facelet blocks are
             // single 3x3 faces.
             FindViewById(Resource.Id.OrangeFacelet).LayoutParameters = new LinearLayout.LayoutParams(buffNet * 9, buffNet * 3);
-            FindViewById(Resource.Id.BlueFacelet).LayoutParameters   = Lfac;
-            FindViewById(Resource.Id.RedFacelet).LayoutParameters    = Lfac;
+            FindViewById(Resource.Id.BlueFacelet).LayoutParameters   = FaceletParams;
+            FindViewById(Resource.Id.RedFacelet).LayoutParameters    = FaceletParams;
 
-            Cute.RequestLayout();
+            CubeNet.RequestLayout();
 
             // Starting in the open net view has to reproduce what ChangeView_Click would have
             // done, without animation.
@@ -823,23 +823,23 @@ namespace CubeX.Activities
                         }
                     case (MotionEventActions.Up):
                         {
-                            // crapSolve is set once the finger leaves the bounds. Such a release
+                            // SolveCancelled is set once the finger leaves the bounds. Such a release
                             // cancels the action and resets the flag for the next touch.
-                            if (!crapSolve)
+                            if (!SolveCancelled)
                             {
                                 ((ManualInput)mContext).SolveButton.StartAnimation(Android.Views.Animations.AnimationUtils.LoadAnimation(mContext, Resource.Animation.normalize));
                                 ((ManualInput)mContext).SolveButton_Click();
                             }
-                            else crapSolve = false;
+                            else SolveCancelled = false;
 
                             break;
                         }
                     case (MotionEventActions.Move):
                         {
-                            if (!crapSolve && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
+                            if (!SolveCancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
                             {
                                 ((ManualInput)mContext).SolveButton.StartAnimation(Android.Views.Animations.AnimationUtils.LoadAnimation(mContext, Resource.Animation.normalize));
-                                crapSolve = true;
+                                SolveCancelled = true;
                             }
 
                             break;
@@ -860,43 +860,43 @@ namespace CubeX.Activities
             // new pattern accept a solved state.
             if (CubeState.SequenceEqual(Constants.SolvedCube) && !patterning && !NewPattern)
             {
-                // Crap stops a second dialog stacking on top while one is open.
-                if (Crap)
+                // DialogOpen stops a second dialog stacking on top while one is open.
+                if (DialogOpen)
                     return;
-                Crap = true;
+                DialogOpen = true;
 
-                var StupidView = LayoutInflater.Inflate(Resource.Layout.OhShitPopUp, null);
+                var DialogView = LayoutInflater.Inflate(Resource.Layout.OhShitPopUp, null);
 
-                AlertDialog.Builder VeryStupidDialog = new AlertDialog.Builder(this);
-                VeryStupidDialog.SetCancelable(false);
-                VeryStupidDialog.SetView(StupidView);
-                var HolyShitShitDialog = VeryStupidDialog.Create();
-                HolyShitShitDialog.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
+                AlertDialog.Builder DialogBuilder = new AlertDialog.Builder(this);
+                DialogBuilder.SetCancelable(false);
+                DialogBuilder.SetView(DialogView);
+                var ResultDialog = DialogBuilder.Create();
+                ResultDialog.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
 
                 //init
-                var QuestionSHit = StupidView.FindViewById<TextView>(Resource.Id.OhShitHeader);
-                QuestionSHit.SetTextSize(Android.Util.ComplexUnitType.Sp, 20);
-                QuestionSHit.SetTypeface(SansationRegular, TypefaceStyle.Bold);
+                var Header = DialogView.FindViewById<TextView>(Resource.Id.OhShitHeader);
+                Header.SetTextSize(Android.Util.ComplexUnitType.Sp, 20);
+                Header.SetTypeface(SansationRegular, TypefaceStyle.Bold);
 
-                var TipShit = StupidView.FindViewById<TextView>(Resource.Id.OhShitInstructions);
-                TipShit.SetTextSize(Android.Util.ComplexUnitType.Sp, 14);
-                TipShit.SetTypeface(SansationRegular, TypefaceStyle.Bold);
+                var Message = DialogView.FindViewById<TextView>(Resource.Id.OhShitInstructions);
+                Message.SetTextSize(Android.Util.ComplexUnitType.Sp, 14);
+                Message.SetTypeface(SansationRegular, TypefaceStyle.Bold);
 
-                var ButtonShit = StupidView.FindViewById<TextView>(Resource.Id.btn2);
-                ButtonShit.SetTextSize(Android.Util.ComplexUnitType.Sp, 13);
-                ButtonShit.SetTypeface(SansationRegular, TypefaceStyle.Bold);
+                var DoneButton = DialogView.FindViewById<TextView>(Resource.Id.btn2);
+                DoneButton.SetTextSize(Android.Util.ComplexUnitType.Sp, 13);
+                DoneButton.SetTypeface(SansationRegular, TypefaceStyle.Bold);
 
-                ButtonShit.Click += (a, s) => {
-                    Crap = false;
+                DoneButton.Click += (a, s) => {
+                    DialogOpen = false;
                     if (!IsFinishing)
-                        HolyShitShitDialog.Dismiss();
+                        ResultDialog.Dismiss();
                     // Confirming restarts the screen fresh. This also drops any PreSet or mode
                     // extras.
                     Finish();
                     StartActivity(typeof(ManualInput));
                 };
                 if (!IsFinishing)
-                    HolyShitShitDialog.Show();
+                    ResultDialog.Show();
             }
             else
             {
@@ -1031,50 +1031,50 @@ namespace CubeX.Activities
                        {
                            // Only one failure dialog is shown at a time. The flag is cleared when
                            // the dialog is closed.
-                           if (Crap)
+                           if (DialogOpen)
                                return;
-                           Crap = true;
+                           DialogOpen = true;
 
                            // fcount counts failures for this activity instance and picks the extra
                            // hint.
                            ++fcount;
-                           var AnotherStupidView = LayoutInflater.Inflate(Resource.Layout.ErrorPopUp, null);
+                           var DialogView = LayoutInflater.Inflate(Resource.Layout.ErrorPopUp, null);
 
-                           AlertDialog.Builder VeryStupidDialog = new AlertDialog.Builder(this);
-                           VeryStupidDialog.SetCancelable(false);
-                           VeryStupidDialog.SetView(AnotherStupidView);
-                           var HolyShitDialog = VeryStupidDialog.Create();
-                           HolyShitDialog.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
+                           AlertDialog.Builder DialogBuilder = new AlertDialog.Builder(this);
+                           DialogBuilder.SetCancelable(false);
+                           DialogBuilder.SetView(DialogView);
+                           var ResultDialog = DialogBuilder.Create();
+                           ResultDialog.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
 
                            //init
-                           var QuestionShit = AnotherStupidView.FindViewById<TextView>(Resource.Id.ErrHeader);
-                           QuestionShit.SetTextSize(Android.Util.ComplexUnitType.Sp, 20);
-                           QuestionShit.SetTypeface(SansationRegular, TypefaceStyle.Bold);
+                           var Header = DialogView.FindViewById<TextView>(Resource.Id.ErrHeader);
+                           Header.SetTextSize(Android.Util.ComplexUnitType.Sp, 20);
+                           Header.SetTypeface(SansationRegular, TypefaceStyle.Bold);
 
-                           var TipShit = AnotherStupidView.FindViewById<TextView>(Resource.Id.ErrMsg);
-                           TipShit.SetTextSize(Android.Util.ComplexUnitType.Sp, 14);
-                           TipShit.SetTypeface(SansationRegular, TypefaceStyle.Bold);
+                           var Message = DialogView.FindViewById<TextView>(Resource.Id.ErrMsg);
+                           Message.SetTextSize(Android.Util.ComplexUnitType.Sp, 14);
+                           Message.SetTypeface(SansationRegular, TypefaceStyle.Bold);
 
                            // Failures 2 and 3 add the canScan hint, and failure 4 onward adds the
                            // youreStupid text. The first failure shows only the base message.
                            if (fcount > 1 && fcount < 4)
                            {
-                               TipShit.Text += System.Environment.NewLine + System.Environment.NewLine + Resources.GetString(Resource.String.canScan);
+                               Message.Text += System.Environment.NewLine + System.Environment.NewLine + Resources.GetString(Resource.String.canScan);
                            }
                            if(fcount > 3)
                            {
-                               TipShit.Text += System.Environment.NewLine + System.Environment.NewLine + Resources.GetString(Resource.String.youreStupid);
+                               Message.Text += System.Environment.NewLine + System.Environment.NewLine + Resources.GetString(Resource.String.youreStupid);
                            }
 
-                           var ButtonShit = AnotherStupidView.FindViewById<TextView>(Resource.Id.btn2);
-                           ButtonShit.SetTextSize(Android.Util.ComplexUnitType.Sp, 14);
-                           ButtonShit.SetTypeface(SansationRegular, TypefaceStyle.Bold);
+                           var DoneButton = DialogView.FindViewById<TextView>(Resource.Id.btn2);
+                           DoneButton.SetTextSize(Android.Util.ComplexUnitType.Sp, 14);
+                           DoneButton.SetTypeface(SansationRegular, TypefaceStyle.Bold);
 
-                           ButtonShit.Click += (s,z) => { Crap = false; if (!IsFinishing)
-                                   HolyShitDialog.Dismiss(); };
+                           DoneButton.Click += (s,z) => { DialogOpen = false; if (!IsFinishing)
+                                   ResultDialog.Dismiss(); };
 
                            if (!IsFinishing)
-                            HolyShitDialog.Show();
+                            ResultDialog.Show();
                        }
                    });
                });

@@ -31,7 +31,7 @@ namespace CubeX.Activities
         List<TextView> TextViews = new List<TextView>();
         List<ImageView> ImageViews = new List<ImageView>();
         List<LinearLayout> LinearLayouts = new List<LinearLayout>();
-        bool crap;
+        bool dialogOpen;
         bool RemoveConfirmed;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -179,9 +179,9 @@ namespace CubeX.Activities
         {
             // This flag blocks a second edit dialog from opening while one is already showing. It
             // is cleared only in the dismiss handler.
-            if (!crap)
+            if (!dialogOpen)
             {
-                crap = true;
+                dialogOpen = true;
                 int Position = (int)((View)sender).Tag;
 
                 Typeface typeface = Typeface.CreateFromAsset(Assets, "fonts/Sansation-Regular.ttf");
@@ -329,7 +329,7 @@ namespace CubeX.Activities
                 // Whichever way the dialog closes, reset both flags so the next edit can open and
                 // starts with removal unarmed.
                 dialog.DismissEvent += delegate {
-                    crap = false;
+                    dialogOpen = false;
                     RemoveConfirmed = false;
                 };
 

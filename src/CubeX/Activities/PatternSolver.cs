@@ -48,7 +48,7 @@ namespace CubeX.Activities
 
         AnimWatcher SwapWatcher;
         ImageView SwapButton;
-        bool Crap;
+        bool DialogOpen;
 
         protected InterstitialAd mInterstitialAd;
 
@@ -243,9 +243,9 @@ namespace CubeX.Activities
                 {
                     // Guards against stacking several warning dialogs when the button is tapped
                     // repeatedly. The flag is cleared only by the dialog's DismissEvent.
-                    if (Crap)
+                    if (DialogOpen)
                         return;
-                    Crap = true;
+                    DialogOpen = true;
                     var view = LayoutInflater.Inflate(Resource.Layout.SolverDialog, null);
                     var builder = new Android.App.AlertDialog.Builder(this);
                     builder.SetView(view);
@@ -265,7 +265,7 @@ namespace CubeX.Activities
                         if (!IsFinishing)
                             dialog.Dismiss();
                     };
-                    dialog.DismissEvent += (a, b) => Crap = false;
+                    dialog.DismissEvent += (a, b) => DialogOpen = false;
                     if (!IsFinishing )
                         dialog.Show();
                     return;
@@ -648,7 +648,7 @@ namespace CubeX.Activities
             /// recorded at the last Down event.
             /// </summary>
             static Rect rect;
-            bool Crap;
+            bool Cancelled;
             public AyAnimListener(PatternSolver C, Action A)
             {
                 mContext = C;
@@ -666,23 +666,23 @@ namespace CubeX.Activities
                         rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        // Crap marks a cancelled press. When it is set, the matching Up only
+                        // Cancelled marks a cancelled press. When it is set, the matching Up only
                         // clears it, so the next press starts fresh.
-                        if (!Crap)
+                        if (!Cancelled)
                         {
                             v.StartAnimation(AnimationUtils.LoadAnimation(mContext, Resource.Animation.button_released));
                             ((TextView)v).SetTextColor(Color.White);
                             OnPress();
                         }
                         else
-                            Crap = false;
+                            Cancelled = false;
                         break;
                     case MotionEventActions.Move:
-                        if (!Crap && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
+                        if (!Cancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
                         {
                             v.StartAnimation(AnimationUtils.LoadAnimation(mContext, Resource.Animation.button_released));
                             ((TextView)v).SetTextColor(Color.White);
-                            Crap = true;
+                            Cancelled = true;
                         }
                         break;
                     default:

@@ -29,7 +29,7 @@ namespace CubeX.Activities {
     public class SolveUI : Activity {
         private bool Playing;
         private bool Animating;
-        private bool Shit;
+        private bool PlayLoopRunning;
         private bool NoRateFlag;
 
         private int Length;
@@ -572,10 +572,10 @@ namespace CubeX.Activities {
                 // Snaps to multiples of 50. For example, 637 becomes 600, which is shown as 850
                 // ms. Setting Progress in code fires this handler again with FromUser false, which
                 // returns early.
-                int SoShit = speedSeek.Progress;
-                SoShit /= 50;
-                SoShit *= 50;
-                speedSeek.Progress = SoShit;
+                int Snapped = speedSeek.Progress;
+                Snapped /= 50;
+                Snapped *= 50;
+                speedSeek.Progress = Snapped;
                 // Vibrates and relabels only when the snapped value actually changed, so dragging
                 // within one 50-step gives one buzz.
                 if (SeekBackup != speedSeek.Progress) {
@@ -589,7 +589,7 @@ namespace CubeX.Activities {
                     else speedLabel.Text = Resources.GetString(Resource.String.slow);
                     LanvinixUtilities.VibrateZZ(this, 50);
                 }
-                SeekBackup = SoShit;
+                SeekBackup = Snapped;
             };
             // The chosen speed is saved and pushed to the web cube only when the dialog closes,
             // not while dragging.
@@ -617,7 +617,7 @@ namespace CubeX.Activities {
                 return;
             // While a play loop is already running, another call only flips Playing and updates
             // the status. The running loop sees the new flag, so a second loop is never started.
-            if (Shit) {
+            if (PlayLoopRunning) {
                 Playing = !Playing;
                 if (Playing)
                     AutoplayStat.Text = Resources.GetString(Resource.String.Playing) + " • " + SpeedString();
@@ -627,7 +627,7 @@ namespace CubeX.Activities {
                 }
                 return;
             }
-            Shit = true;
+            PlayLoopRunning = true;
             if (!Playing) {
                 Playing = true;
                 AutoplayStat.Text = Resources.GetString(Resource.String.Playing) + " • " + SpeedString();
@@ -660,7 +660,7 @@ namespace CubeX.Activities {
                 AutoplayStat.Text = Resources.GetString(Resource.String.Paused);
                 StartBlinkStatusText();
             }
-            Shit = false;
+            PlayLoopRunning = false;
         }
         /// <summary>
         /// Delayed by 1650 ms so the last twist can finish before the popup covers the cube.
@@ -1818,7 +1818,7 @@ namespace CubeX.Activities {
         /// <summary>
         /// Next is handled by touch, not click. Down dims the button. Up fires a move unless the
         /// finger left the button's bounds during the press. Moving out restores the button and
-        /// sets crapNext, which cancels that press. Returning true consumes every event.
+        /// sets NextCancelled, which cancels that press. Returning true consumes every event.
         /// </summary>
         private class NextTouchListen : Java.Lang.Object, View.IOnTouchListener {
             private readonly Context mContext;
@@ -1837,16 +1837,16 @@ namespace CubeX.Activities {
                         rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        if (!crapNext) {
+                        if (!NextCancelled) {
                             ((SolveUI)mContext).NextMoveButton.StartAnimation(AnimationUtils.LoadAnimation(((SolveUI)mContext).ApplicationContext, Resource.Animation.LightOn));
                             ((SolveUI)mContext).Playing = false;
                             ((SolveUI)mContext).NextButton_Click();
-                        } else crapNext = false;
+                        } else NextCancelled = false;
                         break;
                     case MotionEventActions.Move:
-                        if (!crapNext && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY())) {
+                        if (!NextCancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY())) {
                             ((SolveUI)mContext).NextMoveButton.StartAnimation(AnimationUtils.LoadAnimation(((SolveUI)mContext).ApplicationContext, Resource.Animation.LightOn));
-                            crapNext = true;
+                            NextCancelled = true;
                         }
                         break;
                 }
@@ -1855,7 +1855,7 @@ namespace CubeX.Activities {
         }
 
         /// <summary>
-        /// Same press, drag-out and cancel rules as NextTouchListen, using crapPrevious.
+        /// Same press, drag-out and cancel rules as NextTouchListen, using PreviousCancelled.
         /// </summary>
         private class PreviousTouchListen : Java.Lang.Object, View.IOnTouchListener {
             private readonly Context mContext;
@@ -1870,16 +1870,16 @@ namespace CubeX.Activities {
                         rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
                         break;
                     case MotionEventActions.Up:
-                        if (!crapPrevious) {
+                        if (!PreviousCancelled) {
                             ((SolveUI)mContext).PreviousMoveButton.StartAnimation(AnimationUtils.LoadAnimation(((SolveUI)mContext).ApplicationContext, Resource.Animation.LightOn));
                             ((SolveUI)mContext).Playing = false;
                             ((SolveUI)mContext).Previous_Click();
-                        } else crapPrevious = false;
+                        } else PreviousCancelled = false;
                                         break;
                     case MotionEventActions.Move:
-                        if (!crapPrevious && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY())) {
+                        if (!PreviousCancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY())) {
                             ((SolveUI)mContext).PreviousMoveButton.StartAnimation(AnimationUtils.LoadAnimation(((SolveUI)mContext).ApplicationContext, Resource.Animation.LightOn));
-                            crapPrevious = true;
+                            PreviousCancelled = true;
                         }
                         break;
                 }
@@ -1940,8 +1940,8 @@ namespace CubeX.Activities {
         /// Static flags that carry a cancelled press from Move to the next Up. Up clears them
         /// again.
         /// </summary>
-        private static bool crapNext;
-        private static bool crapPrevious;
+        private static bool NextCancelled;
+        private static bool PreviousCancelled;
 
         /// <summary>
         /// When an interstitial is loaded, back shows the ad instead of leaving. Otherwise back

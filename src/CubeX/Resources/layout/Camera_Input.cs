@@ -37,11 +37,11 @@ namespace CubeX.Activities
 		int p1, p2, p3, p4, p6, p7, p8, p9;
 		int fcount = 0;
 		/// <summary>
-		/// Crap blocks a second result dialog while one is open. sCrap limits a swipe to one face
+		/// DialogOpen blocks a second result dialog while one is open. Swiped limits a swipe to one face
 		/// step per touch gesture.
 		/// </summary>
-		bool LayoutLoaded, Crap = false, sCrap = false, NewPattern = false;
-		public static bool IntroCrap = false;
+		bool LayoutLoaded, DialogOpen = false, Swiped = false, NewPattern = false;
+		public static bool IntroAnimating = false;
 		/// <summary>
 		/// Facelet string, 54 characters: nine per face in the order green, orange, blue, red,
 		/// yellow, white, and index = tile number - 1. Only the centres (4, 13, 22, 31, 40, 49) are
@@ -73,7 +73,7 @@ namespace CubeX.Activities
 		bool ToPattern, FromPattern;
 
 		public List<string> validColors;
-		public static bool crap;
+		public static bool PressCancelled;
 		/// <summary>
 		/// Silver ends the Scanner loop.
 		/// </summary>
@@ -650,9 +650,9 @@ namespace CubeX.Activities
 				HolderToAnimate.LayoutParameters.Width = LocW * 3;
 			});
 			Butt2.Click += (object sender, EventArgs e) => {
-				if (IntroCrap)
+				if (IntroAnimating)
 					return;
-				IntroCrap = true;
+				IntroAnimating = true;
 				if (i == 0)
 				{
 					Butt1.Visibility = ViewStates.Visible;
@@ -675,9 +675,9 @@ namespace CubeX.Activities
 			};
 			Butt1.Click += (object sender, EventArgs e) =>
 			{
-				if (IntroCrap)
+				if (IntroAnimating)
 					return;
-				IntroCrap = true;
+				IntroAnimating = true;
 				if (i == 2)
 				{
 					Butt2.Text = "Next";
@@ -694,7 +694,7 @@ namespace CubeX.Activities
 				}
 			};
 			// Reset in case an earlier dialog left the static flag set.
-			IntroCrap = false;
+			IntroAnimating = false;
 			if (!IsFinishing)
 				a.Show();
 			Settings.Stats.ScanTutored = true;
@@ -3035,9 +3035,9 @@ namespace CubeX.Activities
 				// solved state is a valid input.
 				if (CubeState.SequenceEqual(CubeXdotNET.Constants.SolvedCube)&&!InPatternMode&&!NewPattern)
 				{
-					if (Crap)
+					if (DialogOpen)
 						return;
-					Crap = true;
+					DialogOpen = true;
 					View layout = LayoutInflater.Inflate(Resource.Layout.InvalidDlg, null);
 					var alert = new AlertDialog.Builder(this);
 					alert.SetCancelable(false);
@@ -3074,7 +3074,7 @@ namespace CubeX.Activities
 						WhiteFace.Animate().XBy(5 * Resources.DisplayMetrics.WidthPixels).SetDuration(500).Start();
 						ScanFaceCup.Animate().XBy(-5 * ScanFaceCup.Width).SetDuration(500).Start();
 						ResetFixes();
-						Crap = false;
+						DialogOpen = false;
 					};
 					if (!IsFinishing)
 						a.Show();
@@ -3161,12 +3161,12 @@ namespace CubeX.Activities
 							}
 							else
 							{
-								if (Crap)
+								if (DialogOpen)
 									return;
 								// fcount counts failed checks in this session. Extra hints are
 								// added on the 2nd and 3rd failure, and a different one from the
 								// 4th on.
-								Crap = true;
+								DialogOpen = true;
 								fcount++;
 								View layout = LayoutInflater.Inflate(Resource.Layout.IncorrectDlg, null);
 								var alert = new AlertDialog.Builder(this);
@@ -3237,9 +3237,9 @@ namespace CubeX.Activities
 									ScanFaceCup.Animate().XBy(-5 * ScanFaceCup.Width).SetDuration(500).Start();
 									ResetFixes();
 								};
-								// Crap is cleared on dismissal by any means, so the next failure
+								// DialogOpen is cleared on dismissal by any means, so the next failure
 								// can show a dialog.
-								a.DismissEvent += (object w, EventArgs c) => Crap = false;
+								a.DismissEvent += (object w, EventArgs c) => DialogOpen = false;
 								if (!IsFinishing)
 									a.Show();
 							}
@@ -4093,7 +4093,7 @@ namespace CubeX.Activities
 
 			public void OnAnimationEnd(Animator animation)
 			{
-				IntroCrap = false;
+				IntroAnimating = false;
 			}
 
 			public void OnAnimationRepeat(Animator animation)
@@ -4103,7 +4103,7 @@ namespace CubeX.Activities
 
 			public void OnAnimationStart(Animator animation)
 			{
-				IntroCrap = true;
+				IntroAnimating = true;
 			}
 		}
 
@@ -4118,7 +4118,7 @@ namespace CubeX.Activities
 
 			/// <summary>
 			/// A right swipe of more than 100 px steps back one face. Green has no previous face,
-			/// so the swipe is ignored there. sCrap allows one step per gesture until the finger
+			/// so the swipe is ignored there. Swiped allows one step per gesture until the finger
 			/// lifts.
 			/// </summary>
 			public bool OnTouch(View v, MotionEvent e)
@@ -4139,7 +4139,7 @@ namespace CubeX.Activities
 					case MotionEventActions.Move:
 					{
 						x2 = e.GetX();
-						if (x2 > x1 + 100 && !that.sCrap)
+						if (x2 > x1 + 100 && !that.Swiped)
 						{
 							if (that.Popup.IsShowing)
 							{
@@ -4151,7 +4151,7 @@ namespace CubeX.Activities
 							// does nothing.
 							if ((that.WhiteFace.GetX() + ScreenWidth) % ScreenWidth != 0)
 								return true;
-							that.sCrap = true;
+							that.Swiped = true;
 							Color PreviousFace;
 							if (that.ScanFace == Color.Orange)
 								PreviousFace = Color.Green;
@@ -4176,7 +4176,7 @@ namespace CubeX.Activities
 					break;
 					case MotionEventActions.Up:
 					{
-						that.sCrap = false;
+						that.Swiped = false;
 					}
 					break;
 
@@ -4186,7 +4186,7 @@ namespace CubeX.Activities
 		}
 		/// <summary>
 		/// Press handler for the scan button. Sliding the finger outside the button's bounds
-		/// cancels the press. The static flag crap then swallows the following Up event.
+		/// cancels the press. The static flag PressCancelled then swallows the following Up event.
 		/// </summary>
 		private class Listen : Java.Lang.Object, View.IOnTouchListener
 		{
@@ -4208,19 +4208,19 @@ namespace CubeX.Activities
 						rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
 						break;
 					case MotionEventActions.Up:
-						if (!crap)
+						if (!PressCancelled)
 						{
 							that.ScanButton.StartAnimation(AnimationUtils.LoadAnimation(that.ApplicationContext, Resource.Animation.scan_button_release));
 							that.ScanButton_Click();
 						}
 						else
-							crap = false;
+							PressCancelled = false;
 						break;
 					case MotionEventActions.Move:
-						if(!crap&&!rect.Contains(v.Left+(int)e.GetX(),v.Top+(int)e.GetY()))
+						if(!PressCancelled&&!rect.Contains(v.Left+(int)e.GetX(),v.Top+(int)e.GetY()))
 						{
 							that.ScanButton.StartAnimation(AnimationUtils.LoadAnimation(that.ApplicationContext, Resource.Animation.scan_button_release));
-							crap = true;
+							PressCancelled = true;
 						}
 						break;
 				}

@@ -57,7 +57,7 @@ namespace CubeX.Resources.layout
         /// Set while a rename/delete dialog is open so a second long press cannot open another one.
         /// It is cleared only in the dialog's DismissEvent.
         /// </summary>
-        bool crap = false;
+        bool dialogOpen = false;
 
         public override View GetView(int Position, View convertView, ViewGroup parent)
         {
@@ -134,10 +134,10 @@ namespace CubeX.Resources.layout
                 if (Position == 0)
                     return;
 
-                if (!crap)
+                if (!dialogOpen)
                 {
 
-                    crap = true;
+                    dialogOpen = true;
 
                     var menuFont = Typeface.CreateFromAsset(activity.Assets, "fonts/Sansation-Regular.ttf");
                     var checkColorList = new ColorStateList(new int[][] {
@@ -278,7 +278,7 @@ namespace CubeX.Resources.layout
                     // Dismiss, so the long-press guard is always released.
                     optionsDialog.DismissEvent += delegate (object sender2, EventArgs ee)
                     {
-                        crap = false;
+                        dialogOpen = false;
 
                     };
 

@@ -31,7 +31,7 @@ namespace CubeX.Resources.layout
 
         LinearLayout Kuttundaappi;
 
-        bool crap = false;
+        bool dialogOpen = false;
         bool RemoveConfirmed = false;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -166,9 +166,9 @@ namespace CubeX.Resources.layout
             // Guards against opening a second edit dialog while one is already showing, for
             // example from a click and a long click on the same row. The dismiss handler clears
             // the flag.
-            if (!crap)
+            if (!dialogOpen)
             {
-                crap = true;
+                dialogOpen = true;
 
                 int Position = (int)((View)sender).Tag;
 
@@ -306,7 +306,7 @@ namespace CubeX.Resources.layout
 
                 // Clears both the reentry guard and the removal confirmation however the dialog
                 // closes, including back and outside taps.
-                alert.DismissEvent += (a, b) => { crap = false; RemoveConfirmed = false; };
+                alert.DismissEvent += (a, b) => { dialogOpen = false; RemoveConfirmed = false; };
 
                 //COMPLETE
                 if (!IsFinishing)

@@ -21,7 +21,7 @@ namespace CubeX.Activities
     {
         TextView SpeedLabel, SettingsHeading, GeneralLabel, PlaySpeedLabel, PaletteSettingLabel, OtherLabel, AboutLabel, ProLabel, FeedbackLabel,
             RateLabel, HelpLabel, PatternLabel, TranslateLabel, CustomColorLabel, ColorSchemeLabel; LinearLayout ProSel, RateSel, HelpSel, AboutSel, SpeedSel, PaletteSel, FeedbackSel,
-            ToAnimate, ToggleSolver, CustomPatternsSel, TranslationSel, ColorSchemeSel; Typeface tf; public static TextView PaletteLabel, PatternCountLabel; public static bool AnimCrap, Crap;
+            ToAnimate, ToggleSolver, CustomPatternsSel, TranslationSel, ColorSchemeSel; Typeface tf; public static TextView PaletteLabel, PatternCountLabel; public static bool Animating, DialogOpen;
 
         /// <summary>
         /// All views must be looked up before the typeface, ripple and label setup that follows,
@@ -435,7 +435,7 @@ namespace CubeX.Activities
             {
                 // Taps are ignored while a slide is running. A second YBy started mid-animation
                 // would leave the offset out of step with UseKociemba.
-                if (!AnimCrap)
+                if (!Animating)
                 {
                     if (Settings.UserPeferences.UseKociemba)
                     {
@@ -472,11 +472,11 @@ namespace CubeX.Activities
             // Translation handler -----------------------------------------------------------------------------------------------------
             TranslationSel.Click += (a, b) =>
             {
-                // Crap is static and blocks a second translate dialog from opening on quick
+                // DialogOpen is static and blocks a second translate dialog from opening on quick
                 // repeated taps. It is cleared only when the dialog is dismissed.
-                if (Crap) return;
+                if (DialogOpen) return;
 
-                Crap = true;
+                DialogOpen = true;
 
                 View view = LayoutInflater.Inflate(Resource.Layout.Translate, null);
 
@@ -534,7 +534,7 @@ namespace CubeX.Activities
                 // released.
                 alert.DismissEvent += delegate
                 {
-                    Crap = false;
+                    DialogOpen = false;
                 };
 
                 // Finally show view
@@ -726,18 +726,18 @@ namespace CubeX.Activities
             TranslateLabel.SetTextSize(ComplexUnitType.Sp, 16f);
         }
         /// <summary>
-        /// Keeps AnimCrap true while the solver toggle slide runs, so the click handler can ignore
+        /// Keeps Animating true while the solver toggle slide runs, so the click handler can ignore
         /// taps during it.
         /// </summary>
         class ListenIntro : Java.Lang.Object, Android.Animation.Animator.IAnimatorListener
         {
             public void OnAnimationEnd(Animator animation)
             {
-                AnimCrap = false;
+                Animating = false;
             }
             public void OnAnimationStart(Animator animation)
             {
-                AnimCrap = true;
+                Animating = true;
             }
 
             public void OnAnimationCancel(Animator animation)

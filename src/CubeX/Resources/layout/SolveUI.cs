@@ -26,7 +26,7 @@ namespace CubeX.Resources.layout
 	{
 		private bool Playing;
 		private bool Animating;
-		private bool Shit;
+		private bool PlayLoopRunning;
 		private bool NoRateFlag;
 		private int Length;
 		private int MovesDone;
@@ -100,10 +100,10 @@ namespace CubeX.Resources.layout
 		private List<TextView> AlgHoldList = new List<TextView>();
 
 		public static bool AnimDone = true;
-		public static bool IntroCrap = false;
+		public static bool IntroAnimating = false;
 		public static bool GotoPage2 = false;
-		private static bool crapNext = false;
-		private static bool crapPrevious = false;
+		private static bool NextCancelled = false;
+		private static bool PreviousCancelled = false;
 
 		// Clockwise quarter turn of each face (R, U, F, L, B, D) as 4-cycles of facelet indices:
 		// state[c0] <- state[c1] <- state[c2] <- state[c3] <- old state[c0].
@@ -455,14 +455,14 @@ namespace CubeX.Resources.layout
 				});
 				Butt2.Click += (sender, args) =>
 				{
-					// IntroCrap is true while a page slide animates, set by ListenIntro. Taps
+					// IntroAnimating is true while a page slide animates, set by ListenIntro. Taps
 					// during a slide are ignored, so the page counter cannot drift from the shown
 					// page.
-					if (IntroCrap)
+					if (IntroAnimating)
 					{
 						return;
 					}
-					IntroCrap = true;
+					IntroAnimating = true;
 					if (page == 0)
 					{
 						Butt1.Visibility = ViewStates.Visible;
@@ -497,11 +497,11 @@ namespace CubeX.Resources.layout
 				};
 				Butt1.Click += (sender, args) =>
 				{
-					if (IntroCrap)
+					if (IntroAnimating)
 					{
 						return;
 					}
-					IntroCrap = true;
+					IntroAnimating = true;
 					if (page == 2)
 					{
 						Butt2.Text = "Next";
@@ -530,9 +530,9 @@ namespace CubeX.Resources.layout
 						});
 					}
 				};
-				// Reset here because IntroCrap is static, so a value left over from an earlier
+				// Reset here because IntroAnimating is static, so a value left over from an earlier
 				// screen would otherwise block the buttons.
-				IntroCrap = false;
+				IntroAnimating = false;
 				if (!IsFinishing)
 				{
 					build.Show();
@@ -799,7 +799,7 @@ namespace CubeX.Resources.layout
 			{
 				return;
 			}
-			if (Shit)
+			if (PlayLoopRunning)
 			{
 				Playing = !Playing;
 				if (Playing)
@@ -813,7 +813,7 @@ namespace CubeX.Resources.layout
 				}
 				return;
 			}
-			Shit = true;
+			PlayLoopRunning = true;
 			if (!Playing)
 			{
 				Playing = true;
@@ -862,7 +862,7 @@ namespace CubeX.Resources.layout
 				AutoplayStat.Text = "Paused";
 				StartBlinkStatusText();
 			}
-			Shit = false;
+			PlayLoopRunning = false;
 		}
 
 		private async void DisplayFinished()
@@ -1395,12 +1395,12 @@ namespace CubeX.Resources.layout
 
 			public void OnAnimationEnd(Android.Animation.Animator animation)
 			{
-				IntroCrap = false;
+				IntroAnimating = false;
 			}
 
 			public void OnAnimationStart(Android.Animation.Animator animation)
 			{
-				IntroCrap = true;
+				IntroAnimating = true;
 			}
 		}
 
@@ -1451,7 +1451,7 @@ namespace CubeX.Resources.layout
 						rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
 						break;
 					case MotionEventActions.Up:
-						if (!crapNext)
+						if (!NextCancelled)
 						{
 							activity.NextMoveButton.StartAnimation(AnimationUtils.LoadAnimation(activity.ApplicationContext, 2130968590));
 							activity.Playing = false;
@@ -1459,14 +1459,14 @@ namespace CubeX.Resources.layout
 						}
 						else
 						{
-							crapNext = false;
+							NextCancelled = false;
 						}
 						break;
 					case MotionEventActions.Move:
-						if (!crapNext && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
+						if (!NextCancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
 						{
 							activity.NextMoveButton.StartAnimation(AnimationUtils.LoadAnimation(activity.ApplicationContext, 2130968590));
-							crapNext = true;
+							NextCancelled = true;
 						}
 						break;
 				}
@@ -1494,7 +1494,7 @@ namespace CubeX.Resources.layout
 						rect = new Rect(v.Left, v.Top, v.Right, v.Bottom);
 						break;
 					case MotionEventActions.Up:
-						if (!crapPrevious)
+						if (!PreviousCancelled)
 						{
 							activity.PreviousMoveButton.StartAnimation(AnimationUtils.LoadAnimation(activity.ApplicationContext, 2130968590));
 							activity.Playing = false;
@@ -1502,14 +1502,14 @@ namespace CubeX.Resources.layout
 						}
 						else
 						{
-							crapPrevious = false;
+							PreviousCancelled = false;
 						}
 						break;
 					case MotionEventActions.Move:
-						if (!crapPrevious && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
+						if (!PreviousCancelled && !rect.Contains(v.Left + (int)e.GetX(), v.Top + (int)e.GetY()))
 						{
 							activity.PreviousMoveButton.StartAnimation(AnimationUtils.LoadAnimation(activity.ApplicationContext, 2130968590));
-							crapPrevious = true;
+							PreviousCancelled = true;
 						}
 						break;
 				}
