@@ -63,9 +63,9 @@ namespace CubeX
 
             ImageView StatsButton = FindViewById<ImageView>(Resource.Id.imageView2);
             StatsButton.LongClick += delegate {
-                Toast Frvr = Toast.MakeText(this, Resources.GetString(Resource.String.SeeStatsHelp), ToastLength.Short);
-                LanvinixUtilities.PositionToast(Frvr, StatsButton, Window, -15, -5);
-                Frvr.Show();
+                Toast HelpToast = Toast.MakeText(this, Resources.GetString(Resource.String.SeeStatsHelp), ToastLength.Short);
+                LanvinixUtilities.PositionToast(HelpToast, StatsButton, Window, -15, -5);
+                HelpToast.Show();
             };
             StatsButton.Click += delegate
             {
@@ -283,13 +283,13 @@ namespace CubeX
             for (int i = 0; i < stats.TotalSolves; i++)
             {
                 View history = LayoutInflater.Inflate(Resource.Layout.singlehistory, null);
-                LinearLayout yeah = history.FindViewById<LinearLayout>(Resource.Id.backn);
+                LinearLayout row = history.FindViewById<LinearLayout>(Resource.Id.backn);
 
                 // Each row is identified by its date string rather than its position, because
                 // positions change on every re-sort. Two records with an identical date string
                 // would resolve to the first match.
-                yeah.Tag = stats.Dates[i];
-                yeah.LongClick += delegate (object sender, View.LongClickEventArgs args)
+                row.Tag = stats.Dates[i];
+                row.LongClick += delegate (object sender, View.LongClickEventArgs args)
                 {
                     string date = (string)((LinearLayout)sender).Tag;
 
@@ -299,21 +299,21 @@ namespace CubeX
                     Android.App.AlertDialog RemoverBuild = myDialogAlertView.Create();
                     RemoverBuild.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
 
-                    TextView therealmessage = customAlertView.FindViewById<TextView>(Resource.Id.textView81);
-                    therealmessage.SetTextSize(ComplexUnitType.Dip, 25);
-                    therealmessage.SetTypeface(digi, TypefaceStyle.Bold);
+                    TextView dialogText = customAlertView.FindViewById<TextView>(Resource.Id.textView81);
+                    dialogText.SetTextSize(ComplexUnitType.Dip, 25);
+                    dialogText.SetTypeface(digi, TypefaceStyle.Bold);
                     for (int i = 0; i < stats.Dates.Count; i++)
                     {
                         if (stats.Dates[i] == date)
                         {
-                            therealmessage.Text = stats.TimeStrings[i].Replace(":" ," : ");
+                            dialogText.Text = stats.TimeStrings[i].Replace(":" ," : ");
                             break;
                         }
                     }
 
-                    therealmessage = customAlertView.FindViewById<TextView>(Resource.Id.textView71);
-                    therealmessage.SetTextSize(ComplexUnitType.Dip, 14);
-                    therealmessage.SetTypeface(tf, TypefaceStyle.Bold);
+                    dialogText = customAlertView.FindViewById<TextView>(Resource.Id.textView71);
+                    dialogText.SetTextSize(ComplexUnitType.Dip, 14);
+                    dialogText.SetTypeface(tf, TypefaceStyle.Bold);
 
 
                     TextView RemoverTV = customAlertView.FindViewById<TextView>(Resource.Id.textView54);

@@ -37,7 +37,7 @@ namespace CubeX.Activities {
         private int SeekBackup;
 
         public char[] CubeState;
-        public string DickMove;
+        public string CurrentMove;
         private string[] Solution;
 
         private readonly List<TextView> AlgHoldList = new List<TextView>();
@@ -90,7 +90,7 @@ namespace CubeX.Activities {
             Solution = Intent.GetStringArrayExtra("SOL");
             Length = Intent.GetIntExtra("LEN", 0);
             CubeState = Intent.GetStringExtra("STAT").ToCharArray();
-            DickMove = "";
+            CurrentMove = "";
             MovesDone = 0;
             Typeface Sansation = Typeface.CreateFromAsset(Assets, "fonts/Sansation-Regular.ttf");
             Typeface Exo = Typeface.CreateFromAsset(Assets, "fonts/Exo-ExtraBold.ttf");
@@ -445,7 +445,7 @@ namespace CubeX.Activities {
             // 2, moves 2, 3 and 4 are undone in reverse order: 4, 3, 2. A negative Offset replays
             // the moves from MovesDone forward in order.
             int Offset = MovesDone - seekBar.Progress;
-            DickMove = "x";
+            CurrentMove = "x";
             if (Offset > 0) {
                 string[] X = SubArray(Solution, seekBar.Progress, Offset);
                 for (int i = X.Length - 1; i >= 0; i--) {
@@ -848,7 +848,7 @@ namespace CubeX.Activities {
                 }
             }
             Animator.Animate().XBy(-SolutionHolder.Width).SetDuration(200).Start();
-            DickMove = Solution[MovesDone];
+            CurrentMove = Solution[MovesDone];
             // AlgHoldList is offset by one from Solution (see OnCreate), so index MovesDone + 1 is
             // the move at Solution[MovesDone].
             CubeView.EvaluateJavascript("cube.setDuration(" + Settings.UserPeferences.CubeSpeedDuration.ToString() + ");cube.twistQueue.add('" + CmMove(AlgHoldList[MovesDone + 1].Text) + "');", null);
@@ -874,7 +874,7 @@ namespace CubeX.Activities {
                 PreviousMoveButton.Enabled = false;
                 PreviousMoveButton.ImageAlpha = 55;
             }
-            DickMove = Solution[MovesDone - 1];
+            CurrentMove = Solution[MovesDone - 1];
             // AlgHoldList[MovesDone] is the last applied move, Solution[MovesDone - 1]. Its
             // inverse is queued.
             CubeView.EvaluateJavascript("cube.setDuration(" + Settings.UserPeferences.CubeSpeedDuration.ToString() + ");cube.twistQueue.add('" + CmMove(InvertMove(AlgHoldList[MovesDone].Text)) + "');", null);

@@ -30,11 +30,11 @@ namespace CubeX.Activities
             {
                 return base.OnConsoleMessage(consoleMessage);
             }
-            // When the second character of DickMove is '2', the message is passed straight to the
+            // When the second character of CurrentMove is '2', the message is passed straight to the
             // base handler and never compared against the cube state.
-            if (mContext.DickMove.Length > 1)
+            if (mContext.CurrentMove.Length > 1)
             {
-                if (mContext.DickMove[1] == '2')
+                if (mContext.CurrentMove[1] == '2')
                 {
                     return base.OnConsoleMessage(consoleMessage);
                 }
