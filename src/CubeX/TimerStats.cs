@@ -178,7 +178,7 @@ namespace CubeX
                 {
                     // Perform any actions you want after the scrollview is initialized
                     TextView noSolves = new TextView(this);
-                    noSolves.LayoutParameters = new ViewGroup.LayoutParams(-1, -1);
+                    noSolves.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                     noSolves.SetTextSize(ComplexUnitType.Dip, 14);
                     noSolves.SetTypeface(tf, TypefaceStyle.Bold);
                     noSolves.Gravity = GravityFlags.Center;
@@ -368,7 +368,7 @@ namespace CubeX
 
                             FindViewById<LinearLayout>(Resource.Id.LinearLowerContainerStatsPage).RemoveViewAt(2);
                             TextView noSolves = new TextView(this);
-                            noSolves.LayoutParameters = new ViewGroup.LayoutParams(-1, -1);
+                            noSolves.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                             noSolves.SetTextSize(ComplexUnitType.Dip, 14);
                             noSolves.SetTypeface(tf, TypefaceStyle.Bold);
                             noSolves.Gravity = GravityFlags.Center;
