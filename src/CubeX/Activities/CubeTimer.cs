@@ -838,19 +838,6 @@ namespace CubeX.Activities
 
             SyncCountersToClock();
 
-            // SyncCountersToClock keeps millis a multiple of 10 between 0 and 990 and secs below
-            // 60, so these carries do not fire.
-            if (millis >= 1000) {
-                secs++;
-                millis = 0;
-            }
-
-            if (secs == 60) {
-
-                mins++;
-                secs = 0;
-            }
-
             // Hard limit: on the first tick that reaches 100 minutes the timer stops and the solve
             // is saved as a DNF.
             if (mins > 99) {
